@@ -1,0 +1,14 @@
+namespace SCM.ClientService.Config
+{
+    /// <summary>
+    /// 应用程序配置
+    /// </summary>
+    public sealed class ClientConstant
+    {
+        /// <summary>
+        /// The value is empty until something assigns it at runtime.
+        /// </summary>
+        public static string WebApiAddress = string.Empty;
+        public const string Wexin_Qrc_Url = "https://mp.weixin.qq.com/cgi-bin/showqrcode?ticket=";
+    }
+}

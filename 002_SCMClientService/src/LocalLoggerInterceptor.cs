@@ -1,0 +1,54 @@
+using Castle.DynamicProxy;
+using Newtonsoft.Json;
+using SCM.Core;
+using SCM.Core.Base;
+using SCM.Core.Log;
+using SCM.Core.Utility;
+using System;
+
+namespace SCM.ClientService
+{
+    public class LocalLoggerInterceptor : IInterceptor
+    {
+        public void Intercept(IInvocation invocation)
+        {
+            invocation.Proceed();
+            LoggerStrct strct = new LoggerStrct()
+            {
+                MethodName = invocation.Method.Name,
+                RecordTime = DateTime.Now
+            };
+            if (ServiceConfig.Current.EnableDebugLog)
+            {
+                if (invocation.Arguments.Length > 0)
+                    strct.Args = JsonUtility.SerializeJson(invocation.Arguments);
+                if (invocation.ReturnValue != null && invocation.ReturnValue.GetType() != typeof(void))
+                {
+                    try
+                    {
+                        strct.Result = JsonUtility.SerializeJson(invocation.ReturnValue);
+                    }
+                    catch
+                    {
+                        strct.Result = invocation.ReturnValue.ToString();
+                    }
+                }
+
+                Logger.Add(new LogData()
+                {
+                    LogType = LogType.LocalVariable,
+                    Message = JsonUtility.SerializeJson(strct)
+                });
+            }
+
+        }
+    }
+
+    class LoggerStrct
+    {
+        public string Args { get; set; }
+        public string MethodName { get; set; }
+        public string Result { get; set; }
+        public DateTime RecordTime { get; set; }
+    }
+}
