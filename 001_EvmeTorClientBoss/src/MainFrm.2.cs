@@ -26,16 +26,13 @@ using SCM.FluentScheduler;
 using SCM.Core;
 using SCM.Core.Base;
 using SCM.Core.Utility;
-using SCM.Core.Repository;
 
 using SCM.MiddleWare.Models;
-using SCM.MiddleWare.Factory;
 using SCM.MiddleWare.Models.ClientModel;
 
 using SCM.ClientService;
 using SCM.ClientService.Model;
 using SCM.MiddleWare.ClientServices;
-using SCM.MiddleWare.ServiceBasics;
 using SCM.MiddleWare;
 
 

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Newtonsoft.Json;
-using SCM.MiddleWare.Clients;
 using SCM.MiddleWare.ClientServices; 
 using SCM.MiddleWare.Models;
 using SCM.MiddleWare.Models.ClientModel;
@@ -207,11 +206,6 @@ namespace EvmeTor.ClientBoss
         }
         #region  窗体UI操作辅助
 
-        class WcfConfig
-        {
-            public String Ip { get; set; }
-            public String Port { get; set; }
-        }
         /// <summary>
         /// 添加快捷键操作
         /// </summary>

@@ -757,6 +757,8 @@ namespace EvmeTor.ClientBoss
             /// </summary>
             public string Internet;
 
+            public string Ip;
+
             public string Port;
             /// <summary>
             /// 远程WcfUrlArray

@@ -9,7 +9,6 @@ using SCM.ClientService;
 using EvmeTor.ClientBoss.Remoting;
 using EvmeTor.Remoting.Service;
 using SCM.Core.Base;
-using Castle.Facilities.WcfIntegration;
 using Castle.Windsor;
 using System.ServiceModel;
 using System.ServiceModel.Web;
@@ -26,6 +25,8 @@ namespace EvmeTor.ClientBoss
         [STAThread]
         static void Main(string[] args)
         {
+            SCM.ClientService.Config.ClientConstant.WebApiAddress = System.Configuration.ConfigurationManager.AppSettings["WebApiAddress"];
+            SCM.ClientService.Config.ClientConstant.Wexin_Qrc_Url = System.Configuration.ConfigurationManager.AppSettings["WeixinQrcUrl"];
             if (args != null && args.Length > 0)
             {
                 // The clear argument deletes the UserData folder and the stored profile before

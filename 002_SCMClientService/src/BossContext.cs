@@ -2,8 +2,6 @@ using Newtonsoft.Json;
 using SCM.Core.Security;
 using SCM.Core.Utility;
 using SCM.MiddleWare.Models.ClientModel;
-using SCM.MiddleWare.Models.Login;
-using SCM.MiddleWare.Models.Request.Token;
 using EVMETOR.Core.Data;
 using System;
 using System.Collections.Generic;

@@ -298,7 +298,7 @@ namespace SCM.ClientService
         {
             // The key is appended as given, without URL escaping. This client has no base address,
             // so the URL must be absolute.
-            var url = "https://mp.weixin.qq.com/cgi-bin/showqrcode?ticket=" + key;
+            var url = ClientConstant.Wexin_Qrc_Url + key;
 
             try
             {

@@ -288,7 +288,7 @@ namespace EvmeTor.ClientBoss.Controls
 
         private void InitializeComponent()
         {
-            this.tabAccount = new EvmeTor.ClientBoss.Controls.TabControlEx();
+            this.tabAccount = new EvmeTor.ClientBoss.TabControlEx();
             this.tabAccHome = new System.Windows.Forms.TabPage();
             this.accLnk = new System.Windows.Forms.LinkLabel();
             this.pwdLnk = new System.Windows.Forms.LinkLabel();

@@ -192,7 +192,8 @@ namespace SCM.ClientService.Config
             };
             binding.MaxReceivedMessageSize = int.MaxValue;
             binding.MaxBufferPoolSize = int.MaxValue;
-            binding.ReaderQuotas = XmlDictionaryReaderQuotas.Max;
+            binding.ReaderQuotas = new XmlDictionaryReaderQuotas();
+            XmlDictionaryReaderQuotas.Max.CopyTo(binding.ReaderQuotas);
             binding.TextEncoding = Encoding.UTF8;
             binding.BypassProxyOnLocal = false;
             binding.MessageEncoding = WSMessageEncoding.Text;
@@ -201,7 +202,7 @@ namespace SCM.ClientService.Config
             binding.MaxBufferSize = int.MaxValue;
             binding.TransferMode = TransferMode.Buffered;
             binding.UseDefaultWebProxy = true;
-            // Setting MaxDepth to 32 lowers the depth allowed by the Max quotas assigned just
+            // Setting MaxDepth to 32 lowers the depth allowed by the Max quotas copied just
             // above. The other quotas stay unlimited.
             binding.ReaderQuotas.MaxDepth = 32;
             binding.ReaderQuotas.MaxStringContentLength = int.MaxValue;

@@ -1,5 +1,4 @@
 using System;
-using SCM.Core.Framework;
 using SCM.Core.Log;
 using SCM.Core.Utility;
 using SCM.MiddleWare.Models;

@@ -4,7 +4,6 @@ using System.Linq;
 using Dapper;
 using SCM.Core.Log;
 using SCM.MiddleWare.ProvideServices.Boss;
-using SCM.MiddleWare.Enums.Boss;
 using SCM.MiddleWare.Models.Boss;
 using SCM.MiddleWare.Models.ClientModel;
 using SCM.MiddleWare.ProvideServices;

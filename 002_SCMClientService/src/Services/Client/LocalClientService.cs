@@ -2,7 +2,6 @@ using Dapper;
 using Newtonsoft.Json.Linq;
 using SCM.ClientService.Config;
 using SCM.ClientService.Model;
-using SCM.ClientService.Utility;
 using SCM.Core.Base;
 using SCM.Core.Log;
 using SCM.Core.Security;
@@ -454,7 +453,7 @@ namespace SCM.ClientService.Services.Client
                 {
                     // Password logins send an MD5 of the password and an empty SMS code; SMS
                     // logins send the code in SMSCode and an empty password.
-                    postData = new { Account = userId, Pwd = Utility.Encrypt.Md5(pwd), Version = BossContext.Current.Version, SMSCode = "" };
+                    postData = new { Account = userId, Pwd = Encrypt.Md5(pwd), Version = BossContext.Current.Version, SMSCode = "" };
                 }
                 else
                 {

@@ -5,14 +5,11 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using System.Linq;
 using Dapper;
-using SCM.ClientService.IEnumerableExtensions;
-using SCM.ClientService.Utils;
 using SCM.Core;
 using SCM.Core.Log;
 using SCM.MiddleWare.Models.NPop;
 using SCM.MiddleWare.Models.NPop.Descision;
 using SCM.MiddleWare.ProvideServices.NPop;
-using SCM.MiddleWare.Utils;
 
 namespace SCM.ClientService.Services.NPop
 {

@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using Dapper;
-using SCM.ClientService.IEnumerableExtensions;
 using SCM.Core;
 using SCM.Core.Log;
 using SCM.MiddleWare.Models.ClientModel;

@@ -1,0 +1,25 @@
+using SCM.ClientService.Model;
+
+namespace SCM.MiddleWare.Models.ClientModel
+{
+    /// <summary>
+    /// 门店微信用户
+    /// </summary>
+    public class WeChatShopUser : MerchantMicroMsgUser
+    {
+        public string Ln { get; set; }
+
+        public string UserId { get; set; }
+
+        public string ShopId { get; set; }
+
+        public string ProductCode { get; set; }
+
+        public string ProductName { get; set; }
+
+        /// <summary>
+        /// 分配的门店操作员
+        /// </summary>
+        public string OperCode { get; set; }
+    }
+}

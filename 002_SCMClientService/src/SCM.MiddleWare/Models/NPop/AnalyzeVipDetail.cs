@@ -1,0 +1,23 @@
+namespace SCM.MiddleWare.Models.NPop
+{
+    /// <summary>
+    /// 会员分析数据行
+    /// </summary>
+    public class AnalyzeVipDetail
+    {
+        /// <summary>
+        /// 会员卡号
+        /// </summary>
+        public string CardNo { get; set; }
+
+        /// <summary>
+        /// 会员名称
+        /// </summary>
+        public string VipName { get; set; }
+
+        /// <summary>
+        /// 消费金额
+        /// </summary>
+        public decimal SaleAmt { get; set; }
+    }
+}

@@ -1,0 +1,2 @@
+-- Stands in for SQL Server: database okdhv15 (made from _pos.sql, then this file); its logins besides sa.
+INSERT INTO stub_logins VALUES('ok','<db-password>');
