@@ -46,6 +46,9 @@ namespace EvmeTor.ClientBoss
 
         private void MainFrm_Load(object sender, EventArgs e)
         {
+            // Mono raises Load again each time the window handle is recreated (as ShowInTaskbar
+            // changes do for the tray), so the handler is detached to run once, as on Windows.
+            Load -= MainFrm_Load;
             // Clipping each tab control to the bounds of one of its pages hides the tab headers,
             // so pages can only be switched from code.
             MainTab.Region = new Region(new RectangleF(tabCheck.Left, tabCheck.Top, tabCheck.Width, tabCheck.Height));
@@ -383,10 +386,10 @@ namespace EvmeTor.ClientBoss
             if (chkBtn.Checked) return;
             ResetStripBtn(sender);
             tabBoss.SelectedTab = tabWx;
+            mainGb.Text = "助手已绑定微信用户";
              // The user control is created once and kept. Its data is reloaded on every visit.
              if (_wxUc == null) {
                 _wxUc = new WeiXinUControl(); //管理中心.
-                mainGb.Text = "助手已绑定微信用户";
                 _wxUc.Dock = DockStyle.Fill;
                 _wxUc.BringToFront();
                 tabWx.Controls.Add(_wxUc);
@@ -403,10 +406,10 @@ namespace EvmeTor.ClientBoss
                 return;
             ResetStripBtn(sender);
             tabBoss.SelectedTab = tabAcc;
+            mainGb.Text = "账套维护";
             // Unlike the user view, the account control is not reloaded on later visits.
             if (_accControl == null) {
                 _accControl = new AccUControl();
-                mainGb.Text = "账套维护";
                 _accControl.Dock = DockStyle.Fill;
                 _accControl.BringToFront();
                 tabAcc.Controls.Add(_accControl);

@@ -340,8 +340,8 @@ namespace EvmeTor.ClientBoss
                     if (result)
                     {
                         SqliteContext.Current.SetKeyValue("IsMini", "true");
-                        Visible = false;
                         ShowInTaskbar = false;
+                        Visible = false;
                         niTray.Visible = true;
                         e.Cancel = true;
                     }
@@ -358,8 +358,8 @@ namespace EvmeTor.ClientBoss
                 }
                 else
                 {
-                    Visible = false;
                     ShowInTaskbar = false;
+                    Visible = false;
                     niTray.Visible = true;
                     e.Cancel = true;
                 }

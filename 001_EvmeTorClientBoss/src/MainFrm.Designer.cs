@@ -674,7 +674,7 @@ namespace EvmeTor.ClientBoss
             this.lnkRedirect.LinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(160)))), ((int)(((byte)(234)))));
             this.lnkRedirect.Location = new System.Drawing.Point(198, 246);
             this.lnkRedirect.Name = "lnkRedirect";
-            this.lnkRedirect.Size = new System.Drawing.Size(160, 19);
+            this.lnkRedirect.Size = new System.Drawing.Size(160, 20);
             this.lnkRedirect.TabIndex = 17;
             this.lnkRedirect.TabStop = true;
             this.lnkRedirect.Text = "注册老板助手账套>>";

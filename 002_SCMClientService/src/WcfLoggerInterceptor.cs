@@ -22,7 +22,7 @@ namespace SCM.ClientService
             {
                 if (invocation.Arguments.Length > 0)
                     strct.Args = JsonUtility.SerializeJson(invocation.Arguments);
-                if (invocation.ReturnValue.GetType() != typeof(void))
+                if (invocation.Method.ReturnType != typeof(void))
                 {
                     try
                     {

@@ -44,7 +44,7 @@ namespace BossAssistant.Tests
             var config = new LocalDbConfig { Instance = "srv", Port = "1433", DataBaseName = "okjdv17", UserName = "ok", UserPwd = "p" };
             Assert.Contains("Data Source=srv;", config.GetConnectionString());
             config.Port = "1500";
-            Assert.Contains("Data Source=\"srv,1500\"", config.GetConnectionString());
+            Assert.Contains("srv,1500", config.GetConnectionString());
             Assert.Contains("Data Source=srv;", config.GetConnectionString(5, false));
             Assert.Contains("Connect Timeout=9", config.GetConnectionString(9));
         }

@@ -61,7 +61,7 @@ namespace EvmeTor.ClientBoss.Common
             this.okBtn.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.okBtn.Location = new System.Drawing.Point(274, 140);
             this.okBtn.Name = "okBtn";
-            this.okBtn.Size = new System.Drawing.Size(92, 26);
+            this.okBtn.Size = new System.Drawing.Size(92, 30);
             this.okBtn.TabIndex = 3;
             this.okBtn.Text = "确  定";
             // 

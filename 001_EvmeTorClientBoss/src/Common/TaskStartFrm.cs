@@ -10,7 +10,7 @@ namespace EvmeTor.ClientBoss.Common
     /// <summary> 显示服务端推送的消息. </summary>
     public class TaskStartFrm : Form
     {
-        private TextBox txtMessage;
+        private Label labMessage;
         private ButtonEx okBtn;
 
         public TaskStartFrm()
@@ -26,7 +26,7 @@ namespace EvmeTor.ClientBoss.Common
             var message = BossContext.Current.Messages.LastOrDefault();
             if (string.IsNullOrEmpty(message)) return;
             var frm = new TaskStartFrm();
-            frm.txtMessage.Text = message;
+            frm.labMessage.Text = message;
             frm.Show();
         }
 
@@ -34,27 +34,22 @@ namespace EvmeTor.ClientBoss.Common
 
         private void InitializeComponent()
         {
-            this.txtMessage = new System.Windows.Forms.TextBox();
+            this.labMessage = new System.Windows.Forms.Label();
             this.okBtn = new EvmeTor.ClientBoss.Controls.ButtonEx();
             this.SuspendLayout();
             // 
-            // txtMessage
+            // labMessage
             // 
-            this.txtMessage.BackColor = System.Drawing.Color.White;
-            this.txtMessage.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.txtMessage.Location = new System.Drawing.Point(20, 20);
-            this.txtMessage.Multiline = true;
-            this.txtMessage.Name = "txtMessage";
-            this.txtMessage.ReadOnly = true;
-            this.txtMessage.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
-            this.txtMessage.Size = new System.Drawing.Size(320, 110);
-            this.txtMessage.TabIndex = 0;
+            this.labMessage.Location = new System.Drawing.Point(20, 20);
+            this.labMessage.Name = "labMessage";
+            this.labMessage.Size = new System.Drawing.Size(320, 110);
+            this.labMessage.TabIndex = 0;
             // 
             // okBtn
             // 
             this.okBtn.Location = new System.Drawing.Point(248, 142);
             this.okBtn.Name = "okBtn";
-            this.okBtn.Size = new System.Drawing.Size(92, 26);
+            this.okBtn.Size = new System.Drawing.Size(92, 30);
             this.okBtn.TabIndex = 1;
             this.okBtn.Text = "确  定";
             this.okBtn.Click += new System.EventHandler((s, e) => Close());
@@ -66,7 +61,7 @@ namespace EvmeTor.ClientBoss.Common
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.White;
             this.ClientSize = new System.Drawing.Size(360, 184);
-            this.Controls.Add(this.txtMessage);
+            this.Controls.Add(this.labMessage);
             this.Controls.Add(this.okBtn);
             this.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;

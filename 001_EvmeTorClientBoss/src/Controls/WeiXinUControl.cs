@@ -177,9 +177,9 @@ namespace EvmeTor.ClientBoss.Controls
             // 
             // label1
             // 
-            this.label1.Location = new System.Drawing.Point(10, 14);
+            this.label1.Location = new System.Drawing.Point(10, 12);
             this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(80, 17);
+            this.label1.Size = new System.Drawing.Size(80, 22);
             this.label1.TabIndex = 0;
             this.label1.Text = "POS操作员:";
             this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -194,18 +194,18 @@ namespace EvmeTor.ClientBoss.Controls
             // 
             // saveOperBtn
             // 
-            this.saveOperBtn.Location = new System.Drawing.Point(286, 10);
+            this.saveOperBtn.Location = new System.Drawing.Point(286, 8);
             this.saveOperBtn.Name = "saveOperBtn";
-            this.saveOperBtn.Size = new System.Drawing.Size(110, 26);
+            this.saveOperBtn.Size = new System.Drawing.Size(110, 30);
             this.saveOperBtn.TabIndex = 2;
             this.saveOperBtn.Text = "保存操作员";
             this.saveOperBtn.Click += new System.EventHandler(this.saveOperBtn_Click);
             // 
             // rmUserBtn
             // 
-            this.rmUserBtn.Location = new System.Drawing.Point(406, 10);
+            this.rmUserBtn.Location = new System.Drawing.Point(406, 8);
             this.rmUserBtn.Name = "rmUserBtn";
-            this.rmUserBtn.Size = new System.Drawing.Size(110, 26);
+            this.rmUserBtn.Size = new System.Drawing.Size(110, 30);
             this.rmUserBtn.TabIndex = 3;
             this.rmUserBtn.Text = "移除用户";
             this.rmUserBtn.Click += new System.EventHandler(this.rmUserBtn_Click);

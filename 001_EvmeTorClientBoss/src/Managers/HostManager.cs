@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.ServiceModel;
 using System.ServiceModel.Web;
+using System.Threading;
 using Castle.MicroKernel.Registration;
 using Castle.Windsor;
 using EvmeTor.ClientBoss.Remoting;
@@ -55,11 +56,28 @@ namespace EvmeTor.ClientBoss.Managers
             _entryHost = new ServiceHost(typeof(ClientServiceEntry), new Uri(baseAddress));
             _entryHost.AddServiceEndpoint(typeof(IClientServiceEntry),
                 new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue }, "ClientServiceEntry.svc");
-            _entryHost.Open();
-
             _remoteHost = new WebServiceHost(typeof(RemoteService), new Uri(baseAddress + "remote"));
             _remoteHost.AddServiceEndpoint(typeof(IRemoteService), new WebHttpBinding(), "");
-            _remoteHost.Open();
+
+            // Mono's ServiceHost.Open leaves an ambient transaction on the opening thread, which
+            // SQLite connections then enlist in (and lock the profile store), so the hosts are
+            // opened on a thread of their own.
+            Exception error = null;
+            var opener = new Thread(() =>
+            {
+                try
+                {
+                    _entryHost.Open();
+                    _remoteHost.Open();
+                }
+                catch (Exception ex)
+                {
+                    error = ex;
+                }
+            });
+            opener.Start();
+            opener.Join();
+            if (error != null) throw error;
             return true;
         }
 
