@@ -43,10 +43,11 @@ namespace EvmeTor.ClientBoss
                 }
                 else
                 {
-                    // IndexOf(string) uses culture-sensitive matching, and a null ProductName or
-                    // DataBaseInitialCatalog throws here. A shop matches if any of its products
-                    // match.
-                    var ids = _viewProducts.Where(w => w.ProductName.IndexOf(txt) != -1 || w.DataBaseInitialCatalog.IndexOf(txt) != -1).Select(s => s.ShopId).ToList();
+                    // IndexOf(string) uses culture-sensitive matching. Every downloaded shop is
+                    // searched (not only the rows an earlier search left), by its product's name or
+                    // its database name.
+                    var products = SCM.ClientService.Model.Product.GetProducts();
+                    var ids = BossContext.Current.Shops.Where(w => products.Any(p => p.ProductCode.ToString() == w.ProductCode && p.ChName.IndexOf(txt) != -1) || w.SqlConnectionClient.Database.IndexOf(txt) != -1).Select(s => s.ShopId).ToList();
                     // Filtering Shops by the matched ids keeps the shops in their original order
                     // and lists each shop only once, even when several of its products match.
                     var ss = BossContext.Current.Shops.Where(w => ids.Contains(w.ShopId)).ToList();

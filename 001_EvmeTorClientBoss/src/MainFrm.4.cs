@@ -87,7 +87,7 @@ namespace EvmeTor.ClientBoss
             {
                 pCell.Style.ForeColor = Color.DarkGreen;
             }
-            else if (pCell.Value.ToString() == "连接正常")
+            else if (pCell.Value.ToString() == "正验证中...")
             {
                 pCell.Style.ForeColor = SystemColors.ControlDarkDark;
             }
@@ -176,9 +176,7 @@ namespace EvmeTor.ClientBoss
                                 }
                             }
                         }
-                        // The QR code loads in the background only when the row index changed,
-                        // since rows with equal content at the same index share it.
-                        if (productDgv.CurrentRow.Index == _selectedIndex) return;
+                        // The panel was cleared above, so the QR code loads again in the background.
                         Task.Factory.StartNew(() =>
                         {
                             //获取二维码

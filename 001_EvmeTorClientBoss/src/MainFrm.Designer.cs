@@ -2104,7 +2104,7 @@ namespace EvmeTor.ClientBoss
             this.picQrc.Image = global::EvmeTor.ClientBoss.SR.noPic;
             this.picQrc.Location = new System.Drawing.Point(25, 25);
             this.picQrc.Name = "picQrc";
-            this.picQrc.Size = new System.Drawing.Size(256, 260);
+            this.picQrc.Size = new System.Drawing.Size(256, 255);
             this.picQrc.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
             this.picQrc.TabIndex = 0;
             this.picQrc.TabStop = false;

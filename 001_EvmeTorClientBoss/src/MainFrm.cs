@@ -58,8 +58,9 @@ namespace EvmeTor.ClientBoss
         {
             InitializeComponent();
             // Mono 6.8 shifts a LinkLabel's link area a second time for any TextAlign but TopLeft: text clipped, link not clickable
-            foreach (var lnk in new[] { lnkRtHome, lnkRedirect, lnkSwitch, lnkReturn, regLnkEx, lnkCopyQrc, refreshInviteQrc })
-                lnk.TextAlign = ContentAlignment.TopLeft;
+            if (Type.GetType("Mono.Runtime") != null)
+                foreach (var lnk in new[] { lnkRtHome, lnkRedirect, lnkSwitch, lnkReturn, regLnkEx, lnkCopyQrc, refreshInviteQrc })
+                    lnk.TextAlign = ContentAlignment.TopLeft;
            
             Load += new EventHandler(MainFrm_Load);
             MainTab.SelectedIndexChanged += new EventHandler(MainTab_SelectedIndexChanged);

@@ -234,7 +234,7 @@ namespace BossAssistant.Tests
 
                 Assert.Equal(200, response.Code);
                 Assert.Equal("http://127.0.0.1:8097", SqliteContext.Current.GetValue("Address"));
-                var after = _client.DownShopsData(account.Id);
+                var after = DownShopsAndCheck(account.Id);
                 Assert.Equal("http://127.0.0.1:8097", after.Single(s => s.ShopId == selected.ShopId).RemotingAddress);
                 Assert.NotEqual("http://127.0.0.1:8097", after.Single(s => s.ShopId != selected.ShopId).RemotingAddress);
                 // Without a signed-in account nothing is sent.

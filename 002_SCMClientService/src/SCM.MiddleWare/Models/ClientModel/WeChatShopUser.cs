@@ -9,17 +9,10 @@ namespace SCM.MiddleWare.Models.ClientModel
     {
         public string Ln { get; set; }
 
-        public string UserId { get; set; }
-
         public string ShopId { get; set; }
 
         public string ProductCode { get; set; }
 
         public string ProductName { get; set; }
-
-        /// <summary>
-        /// 分配的门店操作员
-        /// </summary>
-        public string OperCode { get; set; }
     }
 }
