@@ -94,7 +94,7 @@ namespace BossAssistant.Tests
             var account = CloudApiStub.AddAccount("13800000105", "abc123", "东店", "西店");
             _client.Login("13800000105", "abc123", true);
 
-            var shops = _client.DownShopsData(account.Id);
+            var shops = ShopTests.DownShopsAndCheck(_client, account.Id);
 
             Assert.Equal(new[] { "东店", "西店" }, BossContext.Current.Shops.Select(s => s.ShopName).OrderBy(n => n).ToArray());
             Assert.Equal(2, shops.Count);
@@ -109,7 +109,7 @@ namespace BossAssistant.Tests
             var first = EvmeTorContext.Current.Token;
 
             CloudApiStub.Server.ExpireTokens();
-            var shops = _client.DownShopsData(account.Id);
+            var shops = ShopTests.DownShopsAndCheck(_client, account.Id);
 
             Assert.Equal("南店", shops.Single().ShopName);
             Assert.NotEqual(first.AccessToken, EvmeTorContext.Current.Token.AccessToken);

@@ -50,9 +50,15 @@ namespace BossAssistant.Tests
         /// <summary>Downloads the shops and waits for the background database check.</summary>
         IList<ViewShopItem> DownShopsAndCheck(string clientId)
         {
+            return DownShopsAndCheck(_client, clientId);
+        }
+
+        /// <summary>Downloads the shops and waits for the background database check to end, so that no check outlives its test.</summary>
+        internal static IList<ViewShopItem> DownShopsAndCheck(LocalClientService client, string clientId)
+        {
             var done = new ManualResetEventSlim();
             BossContext.Current.RefreshEvent = () => done.Set();
-            var shops = _client.DownShopsData(clientId);
+            var shops = client.DownShopsData(clientId);
             Assert.True(done.Wait(TimeSpan.FromSeconds(60)));
             BossContext.Current.RefreshEvent = null;
             return shops;
