@@ -374,6 +374,7 @@ namespace EvmeTor.ClientBoss
                 return;
             this.ResetStripBtn(sender);
             tabBoss.SelectedTab = tabDataBase;
+            mainGb.Text = "首页";
             this.LoadDataBaseData(); 
         }
 
