@@ -1,10 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using SCM.ClientService;
 using SCM.ClientService.Model;
-using SCM.FluentScheduler;
 using Xunit;
 
 namespace BossAssistant.Tests
@@ -47,23 +45,6 @@ namespace BossAssistant.Tests
             Assert.Contains("srv,1500", config.GetConnectionString());
             Assert.Contains("Data Source=srv;", config.GetConnectionString(5, false));
             Assert.Contains("Connect Timeout=9", config.GetConnectionString(9));
-        }
-
-        public class CountingJob : IJob
-        {
-            public static int Runs;
-            public void Execute() { Interlocked.Increment(ref Runs); }
-        }
-
-        [Fact]
-        public void JobManager_runs_a_scheduled_job_now()
-        {
-            var registry = new Registry();
-            registry.Schedule<CountingJob>().ToRunNow().AndEvery(1).Minutes();
-            JobManager.Initialize(registry);
-            for (int i = 0; i < 50 && CountingJob.Runs == 0; i++) Thread.Sleep(100);
-            Assert.True(CountingJob.Runs >= 1);
-            JobManager.Initialize(new Registry());
         }
     }
 }

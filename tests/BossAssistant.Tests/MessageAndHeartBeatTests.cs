@@ -1,9 +1,11 @@
+using System;
 using System.Linq;
 using System.Threading;
 using SCM.ClientService;
 using SCM.ClientService.Jobs;
 using SCM.ClientService.Services;
 using SCM.ClientService.Services.Client;
+using SCM.FluentScheduler;
 using Xunit;
 
 namespace BossAssistant.Tests
@@ -29,10 +31,18 @@ namespace BossAssistant.Tests
             var account = CloudApiStub.AddAccount("13800000701", "abc123");
             new LocalClientService().Login("13800000701", "abc123", true);
 
-            new HeartBeatJob().Execute();
-            new HeartBeatJob().Execute();
-
-            Assert.Equal(2, CloudApiStub.Server.State.HeartBeats.Single(h => h.ProviderId == account.Id).Count);
+            // As the window does after sign-in: the registry's heartbeat runs now, then every minute.
+            JobManager.Initialize(new ScheduleRegistry());
+            try
+            {
+                Func<int> beats = () => { lock (CloudApiStub.Server.State) return CloudApiStub.Server.State.HeartBeats.Where(h => h.ProviderId == account.Id).Sum(h => h.Count); };
+                for (int i = 0; i < 100 && beats() == 0; i++) Thread.Sleep(100);
+                Assert.Equal(1, beats());
+            }
+            finally
+            {
+                JobManager.Initialize(new Registry());
+            }
         }
     }
 }
