@@ -158,6 +158,7 @@ namespace EvmeTor.ClientBoss
                             // The home button is passed as the sender so the handler marks it
                             // checked and loads the shop grid.
                             homeStripBtn_Click(homeStripBtn, null);
+                            niTray.Visible = true;
                             viewRemotingAddress.Text =
                                 string.Format("http://{0}:{1}",
                                 BossContext.Current.Internet, BossContext.Current.Port);

@@ -114,10 +114,9 @@ namespace EvmeTor.ClientBoss
                     break;
                 case "tsmiClose":
                     bool isQuit = MsgBox.Confirm("确认退出老板助手？\r\n[是]-确认退出;\r\n[否]-取消退出;");
-                    // Ends the process without closing the form through the normal close path
-                    // (which would hide it to the tray); under Mono a process left with its
-                    // hidden form after Application.ExitThread never finishes exiting.
-                    if (isQuit) Environment.Exit(0);
+                    // ExitThread ends the UI message loop without closing the form through the
+                    // normal close path.
+                    if (isQuit) Application.ExitThread();
                     break;
                 default:
                     break;

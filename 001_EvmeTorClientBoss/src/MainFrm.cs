@@ -84,6 +84,16 @@ namespace EvmeTor.ClientBoss
             dbGb.Height = 230;
             // The tray icon stays hidden until a sign-in succeeds.
             niTray.Visible = false;
+            // Mono 6.8 never shows again an icon shown and hidden before Application.Run, and the icon's finalizer
+            // reaches X11 at exit (a hang, or ObjectDisposedException): a fresh icon, never finalized, takes its place.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                var shown = niTray;
+                niTray = new NotifyIcon(components) { BalloonTipText = shown.BalloonTipText, ContextMenuStrip = cmsTray, Icon = shown.Icon, Text = shown.Text };
+                niTray.MouseDoubleClick += niTray_MouseDoubleClick;
+                shown.Dispose();
+                GC.SuppressFinalize(niTray);
+            }
 
             _pFrm = this;
         }
