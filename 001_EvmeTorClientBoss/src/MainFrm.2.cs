@@ -435,8 +435,8 @@ namespace EvmeTor.ClientBoss
         #region Functions.
 
         private void chkStripBtn_Click(object sender, EventArgs e) {
-            // Unlike the startup check, this check does not stop anything, whatever the callback
-            // result.
+            // As at start, a newer version is downloaded and started by the updater, which then
+            // ends the program.
             AppHelper.GetUpdater(true, true)
                 .EnsureNoUpdate(() => {
                     return true;

@@ -30,6 +30,8 @@ namespace CloudApi
         public CloudState State { get; private set; }
         /// <summary>The newest version the update manifest names.</summary>
         public string Version { get; set; }
+        /// <summary>The update package the manifest names (served at /update/its name); none: 404.</summary>
+        public string PackageFile { get; set; }
         /// <summary>Lifetime of an access token; refresh tokens live until used or revoked.</summary>
         public int TokenSeconds { get; set; }
         public Action<string> Log { get; set; }
@@ -147,7 +149,13 @@ namespace CloudApi
                 }
                 else if (path == "/update/manifest.json")
                 {
-                    reply = new { Version = Version, Description = "老板助手 " + Version };
+                    reply = new { Version = Version, Description = "老板助手 " + Version, Package = string.Format("http://127.0.0.1:{0}/update/{1}", Port, PackageName()) };
+                }
+                else if (path == "/update/" + PackageName().ToLowerInvariant() && File.Exists(PackageFile ?? ""))
+                {
+                    Write(ctx, 200, "application/octet-stream", File.ReadAllBytes(PackageFile));
+                    Log(string.Format("{0} {1} -> 200 {2}", request.HttpMethod, request.RawUrl, PackageFile));
+                    return;
                 }
                 else if (path == "/wechat/scan")
                 {
@@ -171,6 +179,11 @@ namespace CloudApi
             var json = JsonConvert.SerializeObject(reply);
             Log(string.Format("{0} {1} -> {2} {3}", request.HttpMethod, request.RawUrl, status, json.Length > 160 ? json.Substring(0, 160) + "..." : json));
             Write(ctx, status, "application/json; charset=utf-8", Encoding.UTF8.GetBytes(json));
+        }
+
+        private string PackageName()
+        {
+            return PackageFile == null ? "setup.exe" : Path.GetFileName(PackageFile);
         }
 
         private static void Write(HttpListenerContext ctx, int status, string contentType, byte[] data)

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using EvmeTor.ClientBoss.Common;
 using Xunit;
 
@@ -21,18 +22,46 @@ namespace BossAssistant.Tests
             return (updated, error);
         }
 
-        [Fact]
-        public void NewerVersion_CallsOnUpdate()
+        static (string started, string ended) Update(string package)
         {
-            CloudApiStub.Start().Version = "9.0.0.0";
+            var server = CloudApiStub.Start();
+            server.Version = "9.0.0.0";
+            server.PackageFile = package;
             try
             {
-                Assert.Equal((true, (Exception)null), Check(Manifest()));
+                string started = null, ended = "not ended";
+                // Start and End stand in for starting the package and ending the test process.
+                var updater = new Updater(Manifest(), false, false) { Start = file => started = file, End = message => ended = message };
+                updater.EnsureNoUpdate(() => true, ex => throw ex);
+                return (started, ended);
             }
             finally
             {
-                CloudApiStub.Server.Version = "1.0.0.0";
+                server.Version = "1.0.0.0";
+                server.PackageFile = null;
             }
+        }
+
+        [Fact]
+        public void NewerVersion_DownloadsAndStartsThePackageThenEnds()
+        {
+            var package = Path.Combine(Path.GetTempPath(), "boss-" + Guid.NewGuid().ToString("N") + ".exe");
+            File.WriteAllText(package, "new version");
+
+            var (started, ended) = Update(package);
+
+            Assert.Equal(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UserData", Path.GetFileName(package)), started);
+            Assert.Equal("new version", File.ReadAllText(started));
+            Assert.Null(ended);
+        }
+
+        [Fact]
+        public void NewerVersion_FailedDownloadIsToldAndEnds()
+        {
+            var (started, ended) = Update(null);
+
+            Assert.Null(started);
+            Assert.Contains("404", ended);
         }
 
         [Fact]

@@ -1,4 +1,6 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using System.Net;
 using System.Text;
 using Newtonsoft.Json.Linq;
@@ -6,7 +8,7 @@ using Newtonsoft.Json.Linq;
 namespace EvmeTor.ClientBoss.Common
 {
     /// <summary>
-    /// 检查更新清单 {"Version":"x.y.z.w","Description":"..."}
+    /// 检查更新清单 {"Version":"x.y.z.w","Description":"...","Package":"http://.../安装包"}
     /// </summary>
     public class Updater
     {
@@ -19,10 +21,27 @@ namespace EvmeTor.ClientBoss.Common
             _manifestUrl = manifestUrl;
             _showUpdate = showUpdate;
             _showNoUpdate = showNoUpdate;
+            Start = file => Process.Start(file);
+            End = message =>
+            {
+                if (message != null) MsgBox.Warning(message, "");
+                Environment.Exit(0);
+            };
         }
 
         /// <summary>
+        /// 启动下载的安装包
+        /// </summary>
+        public Action<string> Start { get; set; }
+
+        /// <summary>
+        /// 结束程序; 更新失败时先提示原因 (message 为 null 时更新已启动)
+        /// </summary>
+        public Action<string> End { get; set; }
+
+        /// <summary>
         /// 有新版本时调用 onUpdate, 检查失败时调用 onError.
+        /// onUpdate 返回 true 时下载并启动新版本的安装包, 然后结束程序 (失败时提示原因后也结束).
         /// </summary>
         public void EnsureNoUpdate(Func<bool> onUpdate, Action<Exception> onError)
         {
@@ -46,7 +65,25 @@ namespace EvmeTor.ClientBoss.Common
             }
             if (_showUpdate)
                 MsgBox.Information(string.Format("发现新版本:{0}\r{1}", manifest.Value<string>("Version"), manifest.Value<string>("Description")), "");
-            onUpdate();
+            if (!onUpdate()) return;
+            string failure = null;
+            try
+            {
+                var package = new Uri(manifest.Value<string>("Package"));
+                var folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UserData");
+                Directory.CreateDirectory(folder);
+                var file = Path.Combine(folder, Path.GetFileName(package.LocalPath));
+                using (var client = new WebClient())
+                {
+                    client.DownloadFile(package, file);
+                }
+                Start(file);
+            }
+            catch (Exception ex)
+            {
+                failure = string.Format("新版本更新失败:{0}\r程序将会退出,请稍后重试!", ex.Message);
+            }
+            End(failure);
         }
     }
 }
