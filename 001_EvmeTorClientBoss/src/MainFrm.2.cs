@@ -284,7 +284,7 @@ namespace EvmeTor.ClientBoss
             BossContext.Current.Port = port;            
             try
             {
-                HostManager.Current.RegistService();
+                if (!HostManager.Current.RegistService()) return false;
             }
             catch (System.Exception ex)
             {
@@ -537,11 +537,13 @@ namespace EvmeTor.ClientBoss
                 MsgBox.Warning("手机格式不正确!", "");
                 return;
             }
-            // The daily quota is counted before sending. The send itself runs in the background
-            // without waiting for or checking its result.
+            // The daily quota is counted before sending. The send itself runs in the background;
+            // a failed send is told when it ends.
             if (SendSmSCheck(mobile)) {
                 Task.Factory.StartNew(() => {                    
-                    _smsSer.SendSmS(sms, ValidCodeType.Login);
+                    var result = _smsSer.SendSmS(sms, ValidCodeType.Login);
+                    if (result == null || result.Code != 200)
+                        ThreadInvoke(new Action(() => MsgBox.Warning(result == null ? "验证码发送失败,请稍后重试!" : result.Message, "")));
                 });
                 // The timer starts right after the quota check, whether or not the background send
                 // succeeds.
@@ -616,7 +618,9 @@ namespace EvmeTor.ClientBoss
             }
             if (SendSmSCheck(mobile)) {
                 Task.Factory.StartNew(() => {                    
-                    _smsSer.SendSmS(sms, ValidCodeType.Regist);
+                    var result = _smsSer.SendSmS(sms, ValidCodeType.Regist);
+                    if (result == null || result.Code != 200)
+                        ThreadInvoke(new Action(() => MsgBox.Warning(result == null ? "验证码发送失败,请稍后重试!" : result.Message, "")));
                 });
                 EnableTimer();
             }
@@ -712,11 +716,10 @@ namespace EvmeTor.ClientBoss
         private void regBtn_Click(object sender, EventArgs e) {
             var result = GetViewShopItem(true);
             if (result != null) {                
-                // A null response falls through to the success path. Only a non-200 code stops
-                // here.
+                // No response (the service could not be reached) or a non-200 code stops here.
                 var singal = _clientSer.Regist(result, true);
-                if (singal != null && singal.Code != 200) {
-                    MsgBox.Warning(singal.Message, "");
+                if (singal == null || singal.Code != 200) {
+                    MsgBox.Warning(singal == null ? "网络故障,请稍后重试!" : singal.Message, "");
                     return;
                 }
 
@@ -829,7 +832,7 @@ namespace EvmeTor.ClientBoss
         #region 拷贝二维码.
         private void lnkCopyQrc_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            if (productDgv.Rows.Count == 0) return;
+            if (productDgv.Rows.Count == 0 || productDgv.CurrentRow == null) return;
             var viewItem = productDgv.CurrentRow.DataBoundItem as ProductViewItem;
             // Nothing is copied when the row has no QR data or no image is shown.
             if (viewItem.QrcBuffer == null) return;

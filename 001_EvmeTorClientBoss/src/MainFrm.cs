@@ -166,7 +166,13 @@ namespace EvmeTor.ClientBoss
                 _selectedIndex = -1;
                 WaitingFrm.ShowFrm(_pFrm);
                 var viewHeader = _clientSer.DownShopsData(BossContext.Current.Profile.Identity.Id);
-                if (viewHeader.Count > 0)
+                // A failed download (null) hides the waiting form and says so.
+                if (viewHeader == null)
+                {
+                    WaitingFrm.HideFrm();
+                    ThreadInvoke(new Action(() => MsgBox.Warning("下载商家注册信息失败,请检查网络!", "")));
+                }
+                else if (viewHeader.Count > 0)
                 {
                     ThreadInvoke(new Action(() =>
                         {
@@ -221,8 +227,8 @@ namespace EvmeTor.ClientBoss
                 // The cached bytes are reused for 5 minutes before another request is made.
                 item.QrcExpiredTime = DateTime.Now.AddMinutes(5);
                 MemoryStream ms = new MemoryStream(buffer);
+                // The bitmap reads its stream for as long as it lives, so the stream stays open.
                 Bitmap bmp = new Bitmap(ms);
-                ms.Close();
                 ThreadInvoke(new Action(() =>
                    {
                        picQrc.Image = bmp;
@@ -236,7 +242,6 @@ namespace EvmeTor.ClientBoss
                 {
                     MemoryStream ms = new MemoryStream(item.QrcBuffer);
                     Bitmap bmp = new Bitmap(ms);
-                    ms.Close();
                     ThreadInvoke(new Action(() =>
                         {
                             picQrc.Image = bmp;

@@ -71,12 +71,14 @@ namespace EvmeTor.ClientBoss
                         UseShellExecute = true,
                         WorkingDirectory = Environment.CurrentDirectory,
                         FileName = Application.ExecutablePath,
+                        Arguments = string.Join(" ", args.Select(arg => "\"" + arg + "\"")),
                         Verb = "runas"
                     };
                     try
                     {
-                        // The mutex is still held here, so the elevated copy can start while this
-                        // one holds it and would then report that the program is already running.
+                        // The mutex is released first, so the elevated copy (which gets the same
+                        // arguments) does not find the program already running.
+                        mutex.Close();
                         Process.Start(psi);
                     }
                     catch

@@ -68,13 +68,13 @@ namespace SCM.ClientService
                         ViewShopItem item = JsonUtility.DeserializeObject<ViewShopItem>(shop);
                         _workingQueue.Enqueue(item);
                     });
-                }
 
-                if (!_isWorking)
-                {
-                    _isWorking = true;
-                    System.Threading.ThreadPool.QueueUserWorkItem(
-                            new WaitCallback((args) => CheckConnectionDatabaseConnectionState()), null);
+                    if (!_isWorking)
+                    {
+                        _isWorking = true;
+                        System.Threading.ThreadPool.QueueUserWorkItem(
+                                new WaitCallback((args) => CheckConnectionDatabaseConnectionState()), null);
+                    }
                 }
             }
 
@@ -85,6 +85,7 @@ namespace SCM.ClientService
         /// </summary>
         private void CheckConnectionDatabaseConnectionState()
         {
+            bool working;
             do
             {
                 ViewShopItem shop = null;
@@ -113,13 +114,10 @@ namespace SCM.ClientService
                         if (Shops.Count > 0)
                         {
                             var match = Shops.FirstOrDefault(f => f.ShopId == shop.ShopId);
+                            // A shop no longer in the list (replaced while queued) has no row to mark.
                             if (match != null)
                             {
                                 match.ViewState = ViewDatabaseState.Normal;
-                            }
-                            else
-                            {
-                                match.ViewState = ViewDatabaseState.Fault;
                             }
                         }
                     }
@@ -128,17 +126,23 @@ namespace SCM.ClientService
                         if (Shops.Count > 0)
                         {
                             var match = Shops.FirstOrDefault(f => f.ShopId == shop.ShopId);
-                            match.ViewState = ViewDatabaseState.Fault;
+                            if (match != null)
+                                match.ViewState = ViewDatabaseState.Fault;
                         }
 
                     }
                 }
 
-            } while (_workingQueue.Count > 0);
+                // The empty queue is seen and the flag cleared in one step, so a shop queued
+                // meanwhile either is taken by this loop or starts a new worker.
+                lock (_lock)
+                {
+                    working = _isWorking = _workingQueue.Count > 0;
+                }
+            } while (working);
 
             lock (_lock)
             {
-                _isWorking = false;
                 if (RefreshEvent != null)
                     RefreshEvent();
             }

@@ -119,7 +119,7 @@ namespace SCM.ClientService
                     }
                 }
 
-                throw ex;
+                throw;
             }
 
             ResponseResult<object> retVal = new ResponseResult<object>();

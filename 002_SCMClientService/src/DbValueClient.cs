@@ -29,6 +29,8 @@ namespace SCM.ClientService
         {
             string sql_drop_table = "IF EXISTS(SELECT * FROM  sysobjects WHERE name='t_sys_boss_merchant' AND type='U')BEGIN DROP TABLE t_sys_boss_merchant END";
             string sql_create_table = "IF NOT EXISTS(SELECT * FROM  sysobjects WHERE name='t_sys_boss' AND type='U')BEGIN CREATE TABLE t_sys_boss(Pkey VARCHAR(64),PValue VARCHAR(256) CONSTRAINT [PK_t_sys_evmetor] PRIMARY KEY CLUSTERED (Pkey ASC)) ON [PRIMARY] END";
+            if (_conn != null) _conn.Dispose();
+            _connectionStr = string.Empty;
             _conn = BasicBossDataBase.GetConnectionDb(connection, true);
             try
             {
@@ -39,6 +41,9 @@ namespace SCM.ClientService
                     _conn.Execute(sql_drop_table, transaction: tra);
                     _conn.Execute(sql_create_table, transaction: tra);
                     tra.Commit();
+                    // Only a connection whose table is ready counts as handled; after a failure the
+                    // next call tries again.
+                    _connectionStr = connection;
                 }
                 catch
                 {
@@ -47,7 +52,7 @@ namespace SCM.ClientService
                     _conn.Close();
                     _conn = null;
                 }
-                _connectionStr = connection;
+                tra.Dispose();
             }
             catch
             {

@@ -27,7 +27,7 @@ namespace SCM.ClientService
         {
             var handler = new HttpClientHandler();
             handler.AutomaticDecompression = DecompressionMethods.GZip; //自动解压缩
-            _client = new HttpClient();
+            _client = new HttpClient(handler);
             _weixinClient = new HttpClient();
             _client.BaseAddress = new Uri(ClientConstant.WebApiAddress);
         }
@@ -58,6 +58,7 @@ namespace SCM.ClientService
             // on _client until an OAuth call replaces it with a Bearer header.
             _client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Basic",
                 Convert.ToBase64String(Encoding.ASCII.GetBytes(BossContext.Current.Profile.Identity.AppKey + ":" + BossContext.Current.Profile.Identity.Mobile)));
+            _client.DefaultRequestHeaders.Accept.Clear();
             _client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 
             try

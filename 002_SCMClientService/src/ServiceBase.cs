@@ -58,7 +58,8 @@ namespace SCM.ClientService
             var match = BossContext.Current.Shops.FirstOrDefault(c => c.ProductCode.Equals(productCode, StringComparison.InvariantCultureIgnoreCase));
             if (!string.IsNullOrEmpty(productCode))
             {
-                this.Product = (ProductCodes)Enum.Parse(typeof(ProductCodes), productCode);
+                if (!Enum.TryParse(productCode, out ProductCodes product)) return false;
+                this.Product = product;
                 this.Branches = this.GetFilterBranches();
             }
 
@@ -97,7 +98,8 @@ namespace SCM.ClientService
 
             OperatorCode = args.OperatorCode;
 
-            if (!ValiteProduct(args.Product))
+            // A merchant not in the shop list leaves DB unset, as an unregistered product does.
+            if (DB == null || !ValiteProduct(args.Product))
             {
 
                 throw new FaultException(string.Format("助手端产品：{0},尚未注册,读取用户数据失败", args.MerchantId), new FaultCode("0x9999"));

@@ -41,6 +41,23 @@ namespace BossAssistant.Tests
             }
         }
 
+        /// <summary>Runs the call while the stand-in can't be reached, then starts it again with the same state.</summary>
+        public static void Unreachable(Action call)
+        {
+            var old = Start();
+            lock (old.State) old.State.Save(old.StateFile);
+            old.Stop();
+            try
+            {
+                call();
+            }
+            finally
+            {
+                Server = new CloudServer(old.Port, old.StateFile) { Log = _ => { } };
+                Server.Start();
+            }
+        }
+
         /// <summary>
         /// Adds an account (password as the client hashes it) with the given shops straight to the
         /// stand-in's state, and forgets any token the previous test left.

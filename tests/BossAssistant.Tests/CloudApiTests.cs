@@ -1,4 +1,6 @@
 using System.Linq;
+using System.Net.Http;
+using System.Reflection;
 using SCM.ClientService;
 using SCM.ClientService.Model;
 using SCM.ClientService.Services.Client;
@@ -114,6 +116,9 @@ namespace BossAssistant.Tests
             Assert.Equal("南店", shops.Single().ShopName);
             Assert.NotEqual(first.AccessToken, EvmeTorContext.Current.Token.AccessToken);
             Assert.NotEqual(first.RefreshToken, EvmeTorContext.Current.Token.RefreshToken);
+            // Every token request (sign-in, then refresh) sets the one Accept header again.
+            var client = (HttpClient)typeof(OauthWebClient).GetField("_client", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Assert.Single(client.DefaultRequestHeaders.Accept);
         }
     }
 }

@@ -38,7 +38,8 @@ namespace BossAssistant.Tests
             BossContext.Current.Shops = new List<ViewShopItem>
             {
                 new ViewShopItem { ShopId = "m1", ProductCode = "okdhv15", Connection = SqlServerStub.ConnectionString("okdhv15", "ok", "<db-password>") },
-                new ViewShopItem { ShopId = "m2", ProductCode = "okonlyv12", Connection = SqlServerStub.ConnectionString("okonlyv12", "ok", "<db-password>") }
+                new ViewShopItem { ShopId = "m2", ProductCode = "okonlyv12", Connection = SqlServerStub.ConnectionString("okonlyv12", "ok", "<db-password>") },
+                new ViewShopItem { ShopId = "m3", ProductCode = "okjdv17", Connection = SqlServerStub.ConnectionString("okjdv17", "ok", "<db-password>") }
             };
             var types = service.GetMethod(method).GetParameters().Select(p => p.ParameterType).ToList();
             var arg = new ServiceInvokeParameter { TypeData = service.SerializeObjectToBytes(), InvokeName = method, OperatorCode = "1001", MerchantId = merchant, Product = product, IsAnonymous = merchant == null };
@@ -75,6 +76,28 @@ namespace BossAssistant.Tests
             Assert.Equal(new[] { "914", "80", "27", "72", "76", "23" }, new[] { "K_LeftAmt", "K_RightAmt", "K_CLeftAmt", "K_CRightAmt", "K_PLeftAmt", "K_PRightAmt" }.Select(k => (string)kpi[k]));
             Assert.Equal(33, (int)kpi["K_Persons"]);
             Assert.Equal(12, (int)kpi["K_Sheets"]);
+        }
+
+        [Fact]
+        public void BossClientService_gives_amounts_without_a_dot_a_00_fraction()
+        {
+            using (var db = new SqlConnection(SqlServerStub.ConnectionString("okjdv17")))
+            {
+                // The shop's procedures give whole amounts, e.g. "914" rather than "914.80".
+                db.Execute("UPDATE stub_procs SET body = replace(body, '%.2f', '%d') WHERE name IN ('pr_rpt_mobile_kpi_sale_statistics', 'pr_rpt_mobile_member_query')");
+                try
+                {
+                    var kpi = Invoke(Parameter(typeof(IBossClientService), "GetKpiData", "m3", "okjdv17", "0", "-1", "1001"));
+                    var vip = Invoke(Parameter(typeof(IBossClientService), "GetVipData", "m3", "okjdv17", "0", "-1", "1001"));
+
+                    Assert.Equal(new[] { "914", "00", "27", "00", "76", "00" }, new[] { "K_LeftAmt", "K_RightAmt", "K_CLeftAmt", "K_CRightAmt", "K_PLeftAmt", "K_PRightAmt" }.Select(k => (string)kpi[k]));
+                    Assert.Equal(new[] { "250", "00", "0", "00" }, new[] { "V_LeftAmt", "V_RightAmt", "V_NLeftAmt", "V_NRightAmt" }.Select(k => (string)vip[k]));
+                }
+                finally
+                {
+                    db.Execute("UPDATE stub_procs SET body = replace(body, '%d', '%.2f') WHERE name IN ('pr_rpt_mobile_kpi_sale_statistics', 'pr_rpt_mobile_member_query')");
+                }
+            }
         }
 
         [Fact]
@@ -143,7 +166,7 @@ namespace BossAssistant.Tests
 
             Assert.Equal(914.8m, (decimal)data["RetailAmt"]);
             Assert.Equal(417.13m, (decimal)data["DiffRate"]);
-            Assert.Equal(new[] { "00:00~4:00", "04:00~8:00", "08:00~12:00", "12:00~16:00", "16:00~20:00", "20:00~24:00" }, data["ChartData"].Select(d => (string)d["Btime"]));
+            Assert.Equal(new[] { "00:00~04:00", "04:00~08:00", "08:00~12:00", "12:00~16:00", "16:00~20:00", "20:00~24:00" }, data["ChartData"].Select(d => (string)d["Btime"]));
             Assert.Equal(new[] { 0, 0, 250.4, 313.0, 247.4, 104.0 }, data["ChartData"].Select(d => Math.Round((double)d["RetailAmt"], 2)));
         }
 
@@ -186,6 +209,8 @@ namespace BossAssistant.Tests
 
             Assert.Equal("助手端产品：m2,尚未注册,读取用户数据失败", e.Message);
             Assert.Equal("0x9999", e.Code.Name);
+            // So does a merchant the program doesn't know, though its product is registered.
+            Assert.Equal("助手端产品：m9,尚未注册,读取用户数据失败", Assert.Throws<FaultException>(() => Invoke(Parameter(typeof(IBossClientService), "GetKpiData", "m9", "okdhv15", "0", "-1", "1001"))).Message);
         }
 
         [Fact]

@@ -90,6 +90,15 @@ namespace BossAssistant.Tests
                 // The check wrote the shop's keys into its database.
                 Assert.Equal(ok.ShopId, DbValueClient.GetShopkeyValue("ID", ok.Connection));
                 Assert.Equal("1", DbValueClient.GetShopkeyValue("Boss.State", ok.Connection));
+
+                // A check whose list is replaced while its shops are queued ends all the same, and
+                // the next check runs.
+                done.Reset();
+                BossContext.Current.RefreshEvent = () => done.Set();
+                _client.DownShopsData(account.Id);
+                BossContext.Current.Shops = new List<ViewShopItem> { new ViewShopItem { ShopId = "another" } };
+                Assert.True(done.Wait(TimeSpan.FromSeconds(60)));
+                Assert.Equal(ViewDatabaseState.OK, DownShopsAndCheck(account.Id).Single(s => s.ProductCode == "okonlyv12").ViewState);
             }
             finally
             {

@@ -66,6 +66,7 @@ namespace EvmeTor.ClientBoss.Controls
             {
                 components.Dispose();
             }
+            if (disposing) _timer.Dispose();
             base.Dispose(disposing);
         }
 
@@ -186,13 +187,16 @@ namespace EvmeTor.ClientBoss.Controls
         private void SendSmS(string mobile, string oldMobile = "", bool changeAccount = false)
         {
             ILocalSmSService bll = ObjectContainerManager.GetCurrentObjectContainer().Get<ILocalSmSService>();
+            EvmeTorResponse result = null;
             try
             {
-                bll.SendSmS(mobile, oldMobile, changeAccount ? ValidCodeType.AccountChanged : ValidCodeType.AccountModify);
+                result = bll.SendSmS(mobile, oldMobile, changeAccount ? ValidCodeType.AccountChanged : ValidCodeType.AccountModify);
             }
             catch
             {
             }
+            if (result == null || result.Code != 200)
+                ThreadInvoke(() => MsgBox.Warning(result == null ? "验证码发送失败,请稍后重试!" : result.Message));
         }
 
         /// <summary> 修改账户密码. </summary>

@@ -70,9 +70,9 @@ namespace SCM.ClientService.Config
 
         protected override void PostProceed(IInvocation invocation)
         {
-            // With no reply, bool gives false, decimal gives zero and string gives empty. Any
-            // other return type keeps whatever ReturnValue already holds, and out/ref arguments
-            // are left as they are.
+            // With no reply, bool gives false, decimal gives zero, string gives empty and any other
+            // value type its default. Any other return type keeps whatever ReturnValue already
+            // holds, and out/ref arguments are left as they are.
             if (string.IsNullOrEmpty(_jsonResult))
             {
                 if (invocation.Method.ReturnType == typeof(bool))
@@ -86,6 +86,10 @@ namespace SCM.ClientService.Config
                 else if (invocation.Method.ReturnType == typeof(string))
                 {
                     invocation.ReturnValue = string.Empty;
+                }
+                else if (invocation.Method.ReturnType.IsValueType && invocation.Method.ReturnType != typeof(void))
+                {
+                    invocation.ReturnValue = Activator.CreateInstance(invocation.Method.ReturnType);
                 }
 
                 return;
@@ -167,12 +171,12 @@ namespace SCM.ClientService.Config
                 }
 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                // Proceed runs the next interceptor, ExceptionInterceptor, before the rethrow.
-                // Using "throw ex" resets the stack trace.
+                // Proceed runs the next interceptor, ExceptionInterceptor, before the rethrow, which
+                // keeps the original stack trace.
                 invocation.Proceed();
-                throw ex;
+                throw;
             }
         }
 

@@ -137,21 +137,22 @@ namespace SCM.ClientService.Services
                 // The branch string passed here is the one produced by GetBranchStr, not the raw
                 // argument.
                 var dyn = DB.QueryFirstOrDefault<KpiStatistics>("pr_rpt_mobile_kpi_sale_statistics", new { branchno = branchNo, opercode = opercode, seldate = dateType }, null, null, CommandType.StoredProcedure);
+                // A period with no row leaves the model empty, as the monitor method does.
+                if (dyn == null) return data;
                 // The amount comes back as text and is split at the dot into an integer part and a
-                // fraction part shown separately, e.g. "45.60" gives "45" and "60". This step and
-                // the two like it below expect the text to contain a dot. Any exception, including
-                // one from here, ends in the catch and returns an empty model.
+                // fraction part shown separately, e.g. "45.60" gives "45" and "60"; a value with no
+                // dot, e.g. "128", gives "128" and "00", as in the monitor method.
                 string[] avgPriceArr = dyn.AvgPrice.Split('.');
                 data.K_CLeftAmt = avgPriceArr[0];
-                data.K_CRightAmt = avgPriceArr[1];
+                data.K_CRightAmt = avgPriceArr.Length > 1 ? avgPriceArr[1] : "00";
                 string[] amtArr = dyn.Amount.Split('.');
                 data.K_LeftAmt = amtArr[0];
-                data.K_RightAmt = amtArr[1];
+                data.K_RightAmt = amtArr.Length > 1 ? amtArr[1] : "00";
                 data.K_Persons = dyn.persons;
                 data.K_Sheets = dyn.SheetCount;
                 string[] avgAmtArr = dyn.AvgAmount.Split('.');
                 data.K_PLeftAmt = avgAmtArr[0];
-                data.K_PRightAmt = avgAmtArr[1];
+                data.K_PRightAmt = avgAmtArr.Length > 1 ? avgAmtArr[1] : "00";
                 return data;
             }
             catch (Exception ex)
@@ -185,14 +186,17 @@ namespace SCM.ClientService.Services
                 // The parameters are positional: branch, then operator code, then period. They
                 // must stay in the same order as the procedure's parameters.
                 MemberStatistics vipResult = DB.QueryFirstOrDefault<MemberStatistics>("exec pr_rpt_mobile_member_query @p1,@p2,@p3", new { p1 = branchNo, p2 = opercode, p3 = dateType });
+                // No row leaves the model empty, and an amount with no dot gets "00" as its
+                // fraction part, as in the monitor method.
+                if (vipResult == null) return data;
                 data.V_Persons = vipResult.vipCount;                // 会员人数
                 data.V_NPersons = vipResult.NewVipCount;            // 新增会员人数
                 string[] vipamtArr = vipResult.VipAmount.Split('.');// 会员贡献
                 data.V_LeftAmt = vipamtArr[0];                      // 会员贡献 整数部分
-                data.V_RightAmt = vipamtArr[1];                     // 会员贡献 小数部分
+                data.V_RightAmt = vipamtArr.Length > 1 ? vipamtArr[1] : "00"; // 会员贡献 小数部分
                 string[] nampArr = vipResult.NewVipAmount.Split('.');// 新增会员贡献
                 data.V_NLeftAmt = nampArr[0];                       // 新增会员贡献 整数部分
-                data.V_NRightAmt = nampArr[1];                      // 新增会员贡献 小数部分
+                data.V_NRightAmt = nampArr.Length > 1 ? nampArr[1] : "00";   // 新增会员贡献 小数部分
                 data.V_Rate = vipResult.VipRate.TryDecimal();     // 会员销售占比
                 data.V_NRate = vipResult.NewVipRate.TryDecimal(); // 新增会员销售占比
                 return data;

@@ -589,9 +589,8 @@ namespace SCM.ClientService.Services.Client
                     users.OrderBy(o => o.ProductCode).ToList().ForEach(item =>
                     {
                         var product = products.FirstOrDefault(f => f.ProductCode.ToString() == item.ProductCode);
-                        // A user whose product code matches no local product makes product null
-                        // and throws, leaving later users unnumbered.
-                        item.ProductName = product.ChName;
+                        // A user whose product code matches no local product gets no product name.
+                        if (product != null) item.ProductName = product.ChName;
                         item.Ln = index.ToString();
                         index++;
                     });

@@ -80,7 +80,7 @@ namespace SCM.ClientService.Services.NPop
                     RetailAmt = 0.0
                 };
                 // The slot end is built from i before the inner loop moves it.
-                detail.Btime += "~" + (i + 4) + ":00";
+                detail.Btime += "~" + (i + 4).ToString("00") + ":00";
                 for (int j = 0; j < 4; j++)
                 {
                     var where = i.ToString("00");
