@@ -59,7 +59,7 @@ namespace EvmeTor.ClientBoss
             this.panel1 = new System.Windows.Forms.Panel();
             this.panel2 = new System.Windows.Forms.Panel();
             this.logoPic = new System.Windows.Forms.PictureBox();
-            this.tabRegsit = new System.Windows.Forms.TabPage();
+            this.tabRegist = new System.Windows.Forms.TabPage();
             this.regLayoutPnl = new System.Windows.Forms.TableLayoutPanel();
             this.regPnl = new System.Windows.Forms.Panel();
             this.registGb = new System.Windows.Forms.GroupBox();
@@ -210,7 +210,7 @@ namespace EvmeTor.ClientBoss
             this.loginGb.SuspendLayout();
             this.panel2.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.logoPic)).BeginInit();
-            this.tabRegsit.SuspendLayout();
+            this.tabRegist.SuspendLayout();
             this.regLayoutPnl.SuspendLayout();
             this.regPnl.SuspendLayout();
             this.registGb.SuspendLayout();
@@ -597,7 +597,7 @@ namespace EvmeTor.ClientBoss
             // 
             this.tabRegContainer.Appearance = System.Windows.Forms.TabAppearance.FlatButtons;
             this.tabRegContainer.Controls.Add(this.tabLogin);
-            this.tabRegContainer.Controls.Add(this.tabRegsit);
+            this.tabRegContainer.Controls.Add(this.tabRegist);
             this.tabRegContainer.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tabRegContainer.ItemSize = new System.Drawing.Size(0, 1);
             this.tabRegContainer.Location = new System.Drawing.Point(0, 0);
@@ -790,15 +790,15 @@ namespace EvmeTor.ClientBoss
             this.logoPic.TabIndex = 1;
             this.logoPic.TabStop = false;
             // 
-            // tabRegsit
+            // tabRegist
             // 
-            this.tabRegsit.BackColor = System.Drawing.Color.White;
-            this.tabRegsit.Controls.Add(this.regLayoutPnl);
-            this.tabRegsit.Location = new System.Drawing.Point(4, 5);
-            this.tabRegsit.Margin = new System.Windows.Forms.Padding(0);
-            this.tabRegsit.Name = "tabRegsit";
-            this.tabRegsit.Size = new System.Drawing.Size(901, 643);
-            this.tabRegsit.TabIndex = 1;
+            this.tabRegist.BackColor = System.Drawing.Color.White;
+            this.tabRegist.Controls.Add(this.regLayoutPnl);
+            this.tabRegist.Location = new System.Drawing.Point(4, 5);
+            this.tabRegist.Margin = new System.Windows.Forms.Padding(0);
+            this.tabRegist.Name = "tabRegist";
+            this.tabRegist.Size = new System.Drawing.Size(901, 643);
+            this.tabRegist.TabIndex = 1;
             // 
             // regLayoutPnl
             // 
@@ -2308,7 +2308,7 @@ namespace EvmeTor.ClientBoss
             this.panel2.ResumeLayout(false);
             this.panel2.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.logoPic)).EndInit();
-            this.tabRegsit.ResumeLayout(false);
+            this.tabRegist.ResumeLayout(false);
             this.regLayoutPnl.ResumeLayout(false);
             this.regPnl.ResumeLayout(false);
             this.registGb.ResumeLayout(false);

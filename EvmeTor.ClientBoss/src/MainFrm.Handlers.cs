@@ -73,7 +73,7 @@ namespace EvmeTor.ClientBoss
                 });
             // The version is stored before the early return, so it is set whether or not loading
             // goes on.
-            BossContext.Current.Version = AppHelper.GetProdctionVersion();
+            BossContext.Current.Version = AppHelper.GetProductVersion();
             // Leaves the form without a registered service, service objects or portal elements.
             if (isGoOn) return;
             var issucceded = false;
@@ -227,7 +227,7 @@ namespace EvmeTor.ClientBoss
                 }
                 if (issucceded)
                 {
-                    var result = _clientSer.CheckCurrentRemotingServieState(address);
+                    var result = _clientSer.CheckCurrentRemotingServiceState(address);
                     // A null result from the remote state check is treated as success. Only a
                     // non-200 code fails.
                     if (result != null && result.Code != 200)
@@ -326,7 +326,7 @@ namespace EvmeTor.ClientBoss
                                 .Select(s => s.ShopId).ToList();
                         var callBackSuccess =
                             _clientSer.RefreshWCF(string.Format("http://{0}:{1}", _config.Ip, _config.Port),
-                            AppHelper.GetProdctionVersion(),shopIds);
+                            AppHelper.GetProductVersion(),shopIds);
                         if (callBackSuccess == null || callBackSuccess.Code != 200)
                         {
                             // A null response gets a local network hint. Otherwise the server's
@@ -465,7 +465,7 @@ namespace EvmeTor.ClientBoss
                 this.Visible = false;
                 BossContext.Current.Profile.Identity = null;
                 //dispose object container.
-                ObjectContainerManager.GetCurrentObjectContainer().DisposeResouce();
+                ObjectContainerManager.GetCurrentObjectContainer().DisposeResource();
                 HostManager.Current.CloseServices();
                 Application.Restart();
             }
@@ -557,7 +557,7 @@ namespace EvmeTor.ClientBoss
 
         private void lnkRedirect_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
             BossContext.Current.Profile = new User();
-            tabRegContainer.SelectedTab = tabRegsit;
+            tabRegContainer.SelectedTab = tabRegist;
         }
 
         #region  标签行为
@@ -753,7 +753,7 @@ namespace EvmeTor.ClientBoss
         private void addBtn_Click(object sender, EventArgs e) {
 
             tabBoss.SelectedTab = tabHome;
-            tabRegContainer.SelectedTab = tabRegsit;
+            tabRegContainer.SelectedTab = tabRegist;
             navLeft.Visible = false;
             lnkReturn.Text = "← 返回首页";
             lnkReturn.Tag = "HOME";

@@ -86,7 +86,7 @@ namespace EvmeTor.ClientBoss
             else
             {
                 // Only the selected shop's id is sent for the refresh.
-                var ressult = _clientSer.RefreshWCF(BossContext.Current.RemotingAddress, AppHelper.GetProdctionVersion(), new List<string>() { prod.ShopId });
+                var ressult = _clientSer.RefreshWCF(BossContext.Current.RemotingAddress, AppHelper.GetProductVersion(), new List<string>() { prod.ShopId });
                 if (ressult == null || ressult.Code != ServiceStatusCode.采集方法获取数据_成功)
                 {
                     MsgBox.Warning(ressult == null ? "同步失败,稍后重试!" : ressult.Message);

@@ -163,7 +163,7 @@ namespace EvmeTor.ClientBoss
                                 // The ping runs on the UI thread, so the form blocks until the
                                 // remote call returns; a null reply or any code other than 200
                                 // counts as unreachable.
-                                var pingRes = _clientSer.CheckCurrentRemotingServieState(pingUrl);
+                                var pingRes = _clientSer.CheckCurrentRemotingServiceState(pingUrl);
                                 if (pingRes == null || (int)pingRes.Code != 200)
                                 {
                                     viewState.Text = "回调地址无法访问,请设置网络!";
@@ -250,26 +250,26 @@ namespace EvmeTor.ClientBoss
 
         private void _timer_Tick(object sender, EventArgs e)
         {
-            // _record counts down the seconds; at 1 or less the buttons come back and it is reset
+            // _countdown counts down the seconds; at 1 or less the buttons come back and it is reset
             // to 60 for the next send.
-            if (_record <= 1)
+            if (_countdown <= 1)
             {
                 ThreadInvoke(() =>
                 {
                     vCodeRegBtn.Enabled = vCodeBtn.Enabled = true;
                     vCodeRegBtn.Text = vCodeBtn.Text = "发送验证码";
                     _timer.Stop();
-                    _record = 60;
+                    _countdown = 60;
                 });
             }
             else
             {
-                _record--;
+                _countdown--;
                 ThreadInvoke(() =>
                 {
                     vCodeRegBtn.Enabled = vCodeBtn.Enabled = false;
                     // Shown with two digits, for example 5 becomes 05.
-                    vCodeRegBtn.Text = vCodeBtn.Text = string.Format("剩余{0}秒重发", _record.ToString("00"));
+                    vCodeRegBtn.Text = vCodeBtn.Text = string.Format("剩余{0}秒重发", _countdown.ToString("00"));
                 });
             }
         }

@@ -43,7 +43,7 @@ namespace EvmeTor.ClientBoss
         string oldTxt = string.Empty;
         IContainer components = null;
         Timer _timer = new Timer { Interval = 1000 };
-        int _record = 60;
+        int _countdown = 60;
         /// <summary>
         /// 如果存在通知,通知信息关闭的时候清除商户选中状态
         /// </summary>
@@ -613,7 +613,7 @@ namespace EvmeTor.ClientBoss
         private TabPage tabHome;
         private TabControlEx tabRegContainer;
         private TabPage tabLogin;
-        private TabPage tabRegsit;
+        private TabPage tabRegist;
         private TableLayoutPanel loginLayout;
         private Panel loginLayoutPnl;
         private GroupBox loginGb;

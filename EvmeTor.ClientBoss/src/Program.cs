@@ -26,7 +26,7 @@ namespace EvmeTor.ClientBoss
         static void Main(string[] args)
         {
             SCM.ClientService.Config.ClientConstant.WebApiAddress = System.Configuration.ConfigurationManager.AppSettings["WebApiAddress"];
-            SCM.ClientService.Config.ClientConstant.Wexin_Qrc_Url = System.Configuration.ConfigurationManager.AppSettings["WeixinQrcUrl"];
+            SCM.ClientService.Config.ClientConstant.Weixin_Qrc_Url = System.Configuration.ConfigurationManager.AppSettings["WeixinQrcUrl"];
             if (args != null && args.Length > 0)
             {
                 // The clear argument deletes the UserData folder and the stored profile before

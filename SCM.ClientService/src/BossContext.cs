@@ -57,7 +57,7 @@ namespace SCM.ClientService
         /// <summary>
         /// 启动工作线程
         /// </summary>
-        public void StartVaildateDataBase()
+        public void StartValidateDataBase()
         {
             if (Shops != null && Shops.Count > 0)
             {

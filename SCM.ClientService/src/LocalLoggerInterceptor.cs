@@ -13,7 +13,7 @@ namespace SCM.ClientService
         public void Intercept(IInvocation invocation)
         {
             invocation.Proceed();
-            LoggerStrct strct = new LoggerStrct()
+            InvocationLog log = new InvocationLog()
             {
                 MethodName = invocation.Method.Name,
                 RecordTime = DateTime.Now
@@ -21,30 +21,30 @@ namespace SCM.ClientService
             if (ServiceConfig.Current.EnableDebugLog)
             {
                 if (invocation.Arguments.Length > 0)
-                    strct.Args = JsonUtility.SerializeJson(invocation.Arguments);
+                    log.Args = JsonUtility.SerializeJson(invocation.Arguments);
                 if (invocation.ReturnValue != null && invocation.ReturnValue.GetType() != typeof(void))
                 {
                     try
                     {
-                        strct.Result = JsonUtility.SerializeJson(invocation.ReturnValue);
+                        log.Result = JsonUtility.SerializeJson(invocation.ReturnValue);
                     }
                     catch
                     {
-                        strct.Result = invocation.ReturnValue.ToString();
+                        log.Result = invocation.ReturnValue.ToString();
                     }
                 }
 
                 Logger.Add(new LogData()
                 {
                     LogType = LogType.LocalVariable,
-                    Message = JsonUtility.SerializeJson(strct)
+                    Message = JsonUtility.SerializeJson(log)
                 });
             }
 
         }
     }
 
-    class LoggerStrct
+    class InvocationLog
     {
         public string Args { get; set; }
         public string MethodName { get; set; }

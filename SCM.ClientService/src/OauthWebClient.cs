@@ -299,7 +299,7 @@ namespace SCM.ClientService
         {
             // The key is appended as given, without URL escaping. This client has no base address,
             // so the URL must be absolute.
-            var url = ClientConstant.Wexin_Qrc_Url + key;
+            var url = ClientConstant.Weixin_Qrc_Url + key;
 
             try
             {

@@ -20,7 +20,7 @@ namespace SCM.ClientService
         public int Type { set; get; }
         public virtual string OperatorCode { set; get; }
         public virtual ProductCodes Product { set; get; }
-        public virtual string MerageBranchCodes
+        public virtual string MergedBranchCodes
         {
             get
             {
@@ -53,7 +53,7 @@ namespace SCM.ClientService
             }
         }
 
-        public virtual bool ValiteProduct(string productCode)
+        public virtual bool ValidateProduct(string productCode)
         {
             var match = BossContext.Current.Shops.FirstOrDefault(c => c.ProductCode.Equals(productCode, StringComparison.InvariantCultureIgnoreCase));
             if (!string.IsNullOrEmpty(productCode))
@@ -70,19 +70,19 @@ namespace SCM.ClientService
         {
             if (branchNo == "-1")
             {
-                if (string.IsNullOrEmpty(MerageBranchCodes))
+                if (string.IsNullOrEmpty(MergedBranchCodes))
                 {
                     return "-1";
                 }
 
                 if (Branches.Count == 1)
                 {
-                    return MerageBranchCodes + ",";
+                    return MergedBranchCodes + ",";
                 }
 
                 if (Branches.Count > 1)
                 {
-                    return MerageBranchCodes;
+                    return MergedBranchCodes;
                 }
             }
             return branchNo;
@@ -99,7 +99,7 @@ namespace SCM.ClientService
             OperatorCode = args.OperatorCode;
 
             // A merchant not in the shop list leaves DB unset, as an unregistered product does.
-            if (DB == null || !ValiteProduct(args.Product))
+            if (DB == null || !ValidateProduct(args.Product))
             {
 
                 throw new FaultException(string.Format("助手端产品：{0},尚未注册,读取用户数据失败", args.MerchantId), new FaultCode("0x9999"));

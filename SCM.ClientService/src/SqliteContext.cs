@@ -10,15 +10,15 @@ namespace SCM.ClientService
 {
     public sealed class SqliteContext
     {
-        private static string _excuteDir;
+        private static string _executeDir;
         private static System.Data.SQLite.SQLiteConnection _conn;
 
         static SqliteContext()
         {
-            _excuteDir = AppDomain.CurrentDomain.BaseDirectory;
+            _executeDir = AppDomain.CurrentDomain.BaseDirectory;
             _conn = null;
             string passwd = string.Format("Password=YOUR_DB_PASSWORD;");
-            string dbFile = Path.Combine(_excuteDir, "profile.bin");
+            string dbFile = Path.Combine(_executeDir, "profile.bin");
             string conn = string.Empty;
 
             if (!File.Exists(dbFile))
@@ -38,15 +38,15 @@ namespace SCM.ClientService
             catch { _conn = null; }
         }
 
-        public IList<string> GetValues(string mathKey)
+        public IList<string> GetValues(string keyPrefix)
         {
             if (_conn == null) throw new System.Data.SQLite.SQLiteException("无效SQLITE Connection对象");
             try
             {
-                var mathItems = _conn.Query<ProfileItem>("select * from t_profile");
-                if (mathItems.Count() > 0) 
+                var items = _conn.Query<ProfileItem>("select * from t_profile");
+                if (items.Count() > 0) 
                 {
-                    var datasource = mathItems.Where(w => w.ProKey.ToUpper().StartsWith(mathKey.ToUpper())).ToList();
+                    var datasource = items.Where(w => w.ProKey.ToUpper().StartsWith(keyPrefix.ToUpper())).ToList();
 
                     if (datasource != null) 
                     {

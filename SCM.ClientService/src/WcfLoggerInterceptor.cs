@@ -13,7 +13,7 @@ namespace SCM.ClientService
         public void Intercept(IInvocation invocation)
         {
             invocation.Proceed();
-            LoggerStrct strct = new LoggerStrct()
+            InvocationLog log = new InvocationLog()
             {
                 MethodName = invocation.Method.Name,
                 RecordTime = DateTime.Now
@@ -21,23 +21,23 @@ namespace SCM.ClientService
             if (ServiceConfig.Current.EnableDebugLog && invocation.Method.Name != "BOSSPRODUCT_INITCONNECTION")
             {
                 if (invocation.Arguments.Length > 0)
-                    strct.Args = JsonUtility.SerializeJson(invocation.Arguments);
+                    log.Args = JsonUtility.SerializeJson(invocation.Arguments);
                 if (invocation.Method.ReturnType != typeof(void))
                 {
                     try
                     {
-                        strct.Result = JsonUtility.SerializeJson(invocation.ReturnValue);
+                        log.Result = JsonUtility.SerializeJson(invocation.ReturnValue);
                     }
                     catch
                     {
-                        strct.Result = invocation.ReturnValue.ToString();
+                        log.Result = invocation.ReturnValue.ToString();
                     }
                 }
 
                 Logger.Add(new LogData()
                 {
                     LogType = LogType.LocalVariable,
-                    Message = JsonUtility.SerializeJson(strct)
+                    Message = JsonUtility.SerializeJson(log)
                 });
             }
 

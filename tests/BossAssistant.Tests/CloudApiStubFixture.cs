@@ -35,7 +35,7 @@ namespace BossAssistant.Tests
                     Server = new CloudServer(port, state) { Log = _ => { } };
                     Server.Start();
                     ClientConstant.WebApiAddress = string.Format("http://127.0.0.1:{0}/", port);
-                    ClientConstant.Wexin_Qrc_Url = string.Format("http://127.0.0.1:{0}/showqrcode?ticket=", port);
+                    ClientConstant.Weixin_Qrc_Url = string.Format("http://127.0.0.1:{0}/showqrcode?ticket=", port);
                 }
                 return Server;
             }

@@ -251,7 +251,7 @@ namespace BossAssistant.Tests
             Assert.True(service.BOSSPRODUCT_INITCONNECTION(new ServiceInvokeParameter { IsAnonymous = true }));
 
             Assert.True(service.BOSSPRODUCT_INITCONNECTION(Parameter(typeof(IClientMonitorService), "GetBranches", "m2", "okonlyv12")));
-            Assert.Equal("0001,0002", service.MerageBranchCodes);
+            Assert.Equal("0001,0002", service.MergedBranchCodes);
             Assert.Equal("1001", service.OperatorCode);
         }
     }

@@ -67,7 +67,7 @@ namespace BossAssistant.Tests
         [Fact]
         public void SameVersion_CallsNothing()
         {
-            CloudApiStub.Start().Version = AppHelper.GetProdctionVersion();
+            CloudApiStub.Start().Version = AppHelper.GetProductVersion();
 
             Assert.Equal((false, (Exception)null), Check(Manifest()));
         }

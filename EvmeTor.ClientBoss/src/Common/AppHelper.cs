@@ -21,7 +21,7 @@ namespace EvmeTor.ClientBoss.Common
         /// <summary>
         /// 程序版本号 (x.y.z.w)
         /// </summary>
-        public static string GetProdctionVersion()
+        public static string GetProductVersion()
         {
             return typeof(AppHelper).Assembly.GetName().Version.ToString();
         }

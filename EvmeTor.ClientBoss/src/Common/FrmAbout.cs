@@ -17,7 +17,7 @@ namespace EvmeTor.ClientBoss.Common
         {
             InitializeComponent();
             logoPic.Image = SR.evmetorLogo;
-            labVersion.Text = string.Format("版本: {0}", AppHelper.GetProdctionVersion());
+            labVersion.Text = string.Format("版本: {0}", AppHelper.GetProductVersion());
         }
 
         #region Initialize Controls

@@ -52,7 +52,7 @@ namespace EvmeTor.ClientBoss.Common
                 {
                     manifest = JObject.Parse(client.DownloadString(_manifestUrl));
                 }
-                if (new Version(manifest.Value<string>("Version")) <= new Version(AppHelper.GetProdctionVersion()))
+                if (new Version(manifest.Value<string>("Version")) <= new Version(AppHelper.GetProductVersion()))
                 {
                     if (_showNoUpdate) MsgBox.Information("当前已是最新版本!", "");
                     return;

@@ -54,7 +54,7 @@ namespace EvmeTor.ClientBoss.Controls
         private System.Windows.Forms.LinkLabel lnkRtChanged;
         #endregion
         System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer() { Interval = 1000 };
-        int _record = 60;
+        int _countdown = 60;
         private string _newMobile = string.Empty;
         private System.ComponentModel.IContainer components = null;
         #region ColseForm
@@ -87,22 +87,22 @@ namespace EvmeTor.ClientBoss.Controls
 
         private void _timer_Tick(object sender, EventArgs e)
         {
-            if (_record <= 1)
+            if (_countdown <= 1)
             {
                 ThreadInvoke(() =>
                 {
                     vCodeChangedBtn.Enabled = vCodeBtn.Enabled = true;
                     vCodeChangedBtn.Text = vCodeBtn.Text = "发送验证码";
                     _timer.Stop();
-                    _record = 60;
+                    _countdown = 60;
                 });
                 return;
             }
-            _record--;
+            _countdown--;
             ThreadInvoke(() =>
             {
                 vCodeChangedBtn.Enabled = vCodeBtn.Enabled = false;
-                vCodeChangedBtn.Text = vCodeBtn.Text = string.Format("剩余{0}秒重发", _record.ToString("00"));
+                vCodeChangedBtn.Text = vCodeBtn.Text = string.Format("剩余{0}秒重发", _countdown.ToString("00"));
             });
         }
 
@@ -242,7 +242,7 @@ namespace EvmeTor.ClientBoss.Controls
                 MsgBox.Information("更新成功,确认将退出系统，请重新登录!");
                 SCM.ClientService.SqliteContext.Current.DelProfile("Profile");
                 this.Visible = false;
-                ObjectContainerManager.GetCurrentObjectContainer().DisposeResouce();
+                ObjectContainerManager.GetCurrentObjectContainer().DisposeResource();
                 HostManager.Current.CloseServices();
                 Environment.Exit(0);
             }
@@ -280,7 +280,7 @@ namespace EvmeTor.ClientBoss.Controls
                 MsgBox.Information("更新成功,确认将退出系统，请重新登录!");
                 SCM.ClientService.SqliteContext.Current.DelProfile("Profile");
                 this.Visible = false;
-                ObjectContainerManager.GetCurrentObjectContainer().DisposeResouce();
+                ObjectContainerManager.GetCurrentObjectContainer().DisposeResource();
                 HostManager.Current.CloseServices();
                 Environment.Exit(0);
             }

@@ -9,6 +9,6 @@ namespace SCM.ClientService.Config
         /// The value is empty until something assigns it at runtime.
         /// </summary>
         public static string WebApiAddress = string.Empty;
-        public static string Wexin_Qrc_Url = "https://mp.weixin.qq.com/cgi-bin/showqrcode?ticket=";
+        public static string Weixin_Qrc_Url = "https://mp.weixin.qq.com/cgi-bin/showqrcode?ticket=";
     }
 }

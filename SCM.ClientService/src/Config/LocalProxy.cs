@@ -275,14 +275,14 @@ namespace SCM.ClientService.Config
         public static T CreateLocalProxy<T>()
             where T : class
         {
-            // Only the first shop is used. With no shops, radomShop is null and the callback
+            // Only the first shop is used. With no shops, firstShop is null and the callback
             // throws on the first call, not when the proxy is created.
-            var radomShop = BossContext.Current.Shops.FirstOrDefault();
+            var firstShop = BossContext.Current.Shops.FirstOrDefault();
             return CreateClientProxy<T>(args =>
             {
-                args.MerchantId = radomShop.ShopId;
+                args.MerchantId = firstShop.ShopId;
                 args.OperatorCode = string.Empty;
-                args.Product = radomShop.ProductCode;
+                args.Product = firstShop.ProductCode;
             });
         }
     }

@@ -16,6 +16,6 @@ namespace SCM.MiddleWare
 
         object Get(string name, IDictionary<string, object> args);
 
-        void DisposeResouce();
+        void DisposeResource();
     }
 }

@@ -37,7 +37,7 @@ namespace SCM.MiddleWare
             return _container.Resolve<object>(name, ToArguments(args));
         }
 
-        public void DisposeResouce()
+        public void DisposeResource()
         {
             _container.Dispose();
         }

@@ -260,10 +260,10 @@ namespace SCM.ClientService.Services
             try
             {
                 // Unlike the other reports, this one resolves the branch inline. An empty branchNo
-                // or "-1" becomes MerageBranchCodes, or "-1" when that is also empty. Any other
+                // or "-1" becomes MergedBranchCodes, or "-1" when that is also empty. Any other
                 // value is passed through unchanged.
                 branchNo = string.IsNullOrEmpty(branchNo) || branchNo == "-1"
-                    ? string.IsNullOrEmpty(this.MerageBranchCodes) ? "-1" : this.MerageBranchCodes
+                    ? string.IsNullOrEmpty(this.MergedBranchCodes) ? "-1" : this.MergedBranchCodes
                     : branchNo;
                 var pModel = new PieModel();
                 var bModel = new BarModel();

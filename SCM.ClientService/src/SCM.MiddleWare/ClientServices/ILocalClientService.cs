@@ -33,7 +33,7 @@ namespace SCM.MiddleWare.ClientServices
 
         bool CheckRemotingState();
 
-        EvmeTorResponse CheckCurrentRemotingServieState(string remoteService = "");
+        EvmeTorResponse CheckCurrentRemotingServiceState(string remoteService = "");
 
         IList<WeChatShopUser> DownUsers();
 

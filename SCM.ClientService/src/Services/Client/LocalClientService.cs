@@ -68,7 +68,7 @@ namespace SCM.ClientService.Services.Client
                     //将账套下的商家进行缓存
                     BossContext.Current.Shops = rtShops;
                     // Database validation is started only when at least one shop was downloaded.
-                    BossContext.Current.StartVaildateDataBase();
+                    BossContext.Current.StartValidateDataBase();
                 }
                 else
                 {
@@ -547,7 +547,7 @@ namespace SCM.ClientService.Services.Client
         /// </summary>
         /// <param name="remoteService">远程链接地址</param>
         /// <returns></returns>
-        public EvmeTorResponse CheckCurrentRemotingServieState(string remoteService = "")
+        public EvmeTorResponse CheckCurrentRemotingServiceState(string remoteService = "")
         {
             // The default address is built from the host and port derived at login; an explicit
             // non-empty address overrides it.

@@ -228,7 +228,7 @@ namespace SCM.ClientService.Services.NPop
 
         private string GetBranchesSlice(string branchCode, bool isSubstring = false, int len = 2)
         {
-            string str = MerageBranchCodes;
+            string str = MergedBranchCodes;
             if (branchCode == "-1")
             {
                 if (!isSubstring) return str;

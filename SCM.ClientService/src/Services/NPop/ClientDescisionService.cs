@@ -162,7 +162,7 @@ namespace SCM.ClientService.Services.NPop
         }
         private string GetBranchesSlice(string branchCode)
         {
-            var branchStr = MerageBranchCodes;
+            var branchStr = MergedBranchCodes;
             // "-1" is the all-branches marker. Any other value is passed through unchanged.
             return branchCode == "-1" ? branchStr : branchCode;
         }

@@ -161,7 +161,7 @@ namespace SCM.ClientService.Services.NPop
         }
         private string GetBranchesSlice(string branchCode)
         {
-            var branchStr = MerageBranchCodes;
+            var branchStr = MergedBranchCodes;
             return branchCode == "-1" ? branchStr : branchCode;
         }
         #endregion

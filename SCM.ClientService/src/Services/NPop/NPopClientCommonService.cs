@@ -41,7 +41,7 @@ namespace SCM.ClientService.Services.NPop
         #region 工具
         private string GetBranchesSlice(string branchCode,bool isSubstring=false,int len=2)
         {
-            var branchStr = MerageBranchCodes;
+            var branchStr = MergedBranchCodes;
             
             // "-1" expands to every branch.
             if (branchCode == "-1")
