@@ -51,17 +51,16 @@ namespace SCM.ClientService.Services
 
                 // The operator code and type decide which branches the procedure returns. The rows
                 // are buffered, and their column names must match the dynamic members read below.
-                var result = DB.Query<dynamic>("pr_rpt_mobile_get_operator_login_branch", new 
+                List<dynamic> rows = DB.Query<dynamic>("pr_rpt_mobile_get_operator_login_branch", new 
                 {
                     opercode = OperatorCode,
                     type = type
-                }, null, true, null, CommandType.StoredProcedure);
-                List<dynamic> callbackdata = result.ToList();
+                }, null, true, null, CommandType.StoredProcedure).ToList();
                 // An empty result from the procedure falls through to the empty list at the end.
-                if (callbackdata.Count > 0)
+                if (rows.Count > 0)
                 {
                     List<BranchShortItem> branches = new List<BranchShortItem>();
-                    callbackdata.ToList().ForEach(r =>
+                    rows.ForEach(r =>
                     {
                         branches.Add(new BranchShortItem()
                         {
@@ -136,21 +135,21 @@ namespace SCM.ClientService.Services
                 PortalKpiModel data = new PortalKpiModel();
                 // The branch string passed here is the one produced by GetBranchStr, not the raw
                 // argument.
-                var dyn = DB.QueryFirstOrDefault<KpiStatistics>("pr_rpt_mobile_kpi_sale_statistics", new { branchno = branchNo, opercode = opercode, seldate = dateType }, null, null, CommandType.StoredProcedure);
+                var kpi = DB.QueryFirstOrDefault<KpiStatistics>("pr_rpt_mobile_kpi_sale_statistics", new { branchno = branchNo, opercode = opercode, seldate = dateType }, null, null, CommandType.StoredProcedure);
                 // A period with no row leaves the model empty, as the monitor method does.
-                if (dyn == null) return data;
+                if (kpi == null) return data;
                 // The amount comes back as text and is split at the dot into an integer part and a
                 // fraction part shown separately, e.g. "45.60" gives "45" and "60"; a value with no
                 // dot, e.g. "128", gives "128" and "00", as in the monitor method.
-                string[] avgPriceArr = dyn.AvgPrice.Split('.');
+                string[] avgPriceArr = kpi.AvgPrice.Split('.');
                 data.K_CLeftAmt = avgPriceArr[0];
                 data.K_CRightAmt = avgPriceArr.Length > 1 ? avgPriceArr[1] : "00";
-                string[] amtArr = dyn.Amount.Split('.');
+                string[] amtArr = kpi.Amount.Split('.');
                 data.K_LeftAmt = amtArr[0];
                 data.K_RightAmt = amtArr.Length > 1 ? amtArr[1] : "00";
-                data.K_Persons = dyn.persons;
-                data.K_Sheets = dyn.SheetCount;
-                string[] avgAmtArr = dyn.AvgAmount.Split('.');
+                data.K_Persons = kpi.persons;
+                data.K_Sheets = kpi.SheetCount;
+                string[] avgAmtArr = kpi.AvgAmount.Split('.');
                 data.K_PLeftAmt = avgAmtArr[0];
                 data.K_PRightAmt = avgAmtArr.Length > 1 ? avgAmtArr[1] : "00";
                 return data;
@@ -194,9 +193,9 @@ namespace SCM.ClientService.Services
                 string[] vipamtArr = vipResult.VipAmount.Split('.');// 会员贡献
                 data.V_LeftAmt = vipamtArr[0];                      // 会员贡献 整数部分
                 data.V_RightAmt = vipamtArr.Length > 1 ? vipamtArr[1] : "00"; // 会员贡献 小数部分
-                string[] nampArr = vipResult.NewVipAmount.Split('.');// 新增会员贡献
-                data.V_NLeftAmt = nampArr[0];                       // 新增会员贡献 整数部分
-                data.V_NRightAmt = nampArr.Length > 1 ? nampArr[1] : "00";   // 新增会员贡献 小数部分
+                string[] newVipAmtArr = vipResult.NewVipAmount.Split('.');// 新增会员贡献
+                data.V_NLeftAmt = newVipAmtArr[0];                       // 新增会员贡献 整数部分
+                data.V_NRightAmt = newVipAmtArr.Length > 1 ? newVipAmtArr[1] : "00";   // 新增会员贡献 小数部分
                 data.V_Rate = vipResult.VipRate.TryDecimal();     // 会员销售占比
                 data.V_NRate = vipResult.NewVipRate.TryDecimal(); // 新增会员销售占比
                 return data;
@@ -228,16 +227,16 @@ namespace SCM.ClientService.Services
                 PortalMonitorModel data = new PortalMonitorModel();
                 // The three queries run one after another on the same branch string. A missing row
                 // in one section does not stop the sections after it.
-                BusinessSituation sitSite = DB.QueryFirstOrDefault<BusinessSituation>("exec pr_rpt_mobile_sale_total @p1", new { p1 = branchNo });
-                if (sitSite != null)
+                BusinessSituation situation = DB.QueryFirstOrDefault<BusinessSituation>("exec pr_rpt_mobile_sale_total @p1", new { p1 = branchNo });
+                if (situation != null)
                 {
                     // The business date is sent as a date-only string, without a time part.
-                    data.BusinessTime = sitSite.BusinessTime.ToString("yyyy-MM-dd");
+                    data.BusinessTime = situation.BusinessTime.ToString("yyyy-MM-dd");
                     
-                    data.S_TablesCount = sitSite.Tabcounts;
-                    data.S_PlatformsCount = sitSite.Platforms;
-                    data.S_Persons = sitSite.Persons;
-                    var sitamtArr = sitSite.PayAmout.Split('.');// 实收在座金额
+                    data.S_TablesCount = situation.Tabcounts;
+                    data.S_PlatformsCount = situation.Platforms;
+                    data.S_Persons = situation.Persons;
+                    var sitamtArr = situation.PayAmout.Split('.');// 实收在座金额
                     // A value with no dot still fills both parts, e.g. "128" gives "128" and "00",
                     // so the display always has a fraction part.
                     if (sitamtArr.Length == 2)
@@ -253,14 +252,14 @@ namespace SCM.ClientService.Services
                 }
 
                 // 营业收入
-                OperatingIncome bussiness = DB.QueryFirstOrDefault<OperatingIncome>("exec pr_rpt_mobile_sale_income @p1", new { p1 = branchNo });
-                if (bussiness != null)
+                OperatingIncome income = DB.QueryFirstOrDefault<OperatingIncome>("exec pr_rpt_mobile_sale_income @p1", new { p1 = branchNo });
+                if (income != null)
                 {
                     // A null income is reported as 0, not left empty.
-                    data.OperateIncome = bussiness.OperateIncome ?? 0;         // 营业收入
-                    data.P_Persons = bussiness.Persons;             // 客流量
-                    data.P_Sheets = bussiness.Sheets;               // 翻台数
-                    var avgamtArr = bussiness.AvgAmout.Split('.');  // 单客均消
+                    data.OperateIncome = income.OperateIncome ?? 0;         // 营业收入
+                    data.P_Persons = income.Persons;             // 客流量
+                    data.P_Sheets = income.Sheets;               // 翻台数
+                    var avgamtArr = income.AvgAmout.Split('.');  // 单客均消
                     if (avgamtArr.Length == 2)
                     {
                         data.P_LeftSingle = avgamtArr[0];               // 单客均消 整数部分
@@ -271,7 +270,7 @@ namespace SCM.ClientService.Services
                         data.P_LeftSingle = avgamtArr[0];               // 单客均消 整数部分
                         data.P_RightSingle = "00";              // 单客均消 小数部分
                     }
-                    var priceArr = bussiness.AvgSheetPrice.Split('.');  // 地均消费
+                    var priceArr = income.AvgSheetPrice.Split('.');  // 地均消费
                     // The same split again for the average spend per sheet.
                     if (priceArr.Length == 2)
                     {

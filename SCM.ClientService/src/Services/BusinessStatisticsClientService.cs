@@ -43,18 +43,17 @@ namespace SCM.ClientService.Services
                 var bModel = new BarModel();
                 // The category report comes back as label/value rows. Each row feeds both the pie
                 // and the bar chart, so the two charts always show the same categories.
-                var query = DB.Query<TempPieAndBar>("exec pr_rpt_mobile_business_dishtype_statistics @p1,@p2",
+                // The result is materialised inside the try block, so errors raised while reading
+                // rows are also caught and logged.
+                var rows = DB.Query<TempPieAndBar>("exec pr_rpt_mobile_business_dishtype_statistics @p1,@p2",
                                 new
                                 {
                                     p1 = branchNo,
                                     p2 = dataType == 4 ? dataType + "," + beginDate + "," + endDate : dataType.ToString()
-                                });
-                // The result is materialised inside the try block, so errors raised while reading
-                // rows are also caught and logged.
-                var forResult = query.ToList();
+                                }).ToList();
                 // With no rows, every list is set to an empty instance so the dashboard receives
                 // empty arrays for both charts.
-                if (forResult.Count <= 0)
+                if (rows.Count <= 0)
                 {
                     pModel.LegendData = new List<string>();
                     pModel.SeriesData = new List<TempClass>();
@@ -63,11 +62,11 @@ namespace SCM.ClientService.Services
                 }
                 else
                 {
-                    pModel.LegendData = forResult.Select(t => t.LegendData).ToList();
+                    pModel.LegendData = rows.Select(t => t.LegendData).ToList();
                     var seriesList = new List<TempClass>() { };
                     // Each pie slice pairs a legend label with its value, in row order. With 3
                     // rows, this builds 3 slices.
-                    foreach (var temp in forResult)
+                    foreach (var temp in rows)
                     {
                         var model = new TempClass();
                         model.name = temp.LegendData;
@@ -78,8 +77,8 @@ namespace SCM.ClientService.Services
                     // SeriesData and YAxisData are taken from the same list in the same order, so
                     // index i of one matches index i of the other. Sorting or filtering only one
                     // of them would mislabel the bars.
-                    bModel.SeriesData = forResult.Select(t => t.SeriesData).ToList();
-                    bModel.YAxisData = forResult.Select(t => t.LegendData).ToList();
+                    bModel.SeriesData = rows.Select(t => t.SeriesData).ToList();
+                    bModel.YAxisData = rows.Select(t => t.LegendData).ToList();
                 }
                 var result = new PieAndBarModel();
                 result.pie = pModel;
@@ -116,13 +115,12 @@ namespace SCM.ClientService.Services
                 // The rows are returned in the order the procedure gives them. No ranking happens
                 // here.
                 branchNo = GetBranchStr(branchNo);
-                var query = DB.Query<ItemStatisticsModel>("exec pr_rpt_mobile_business_ishotdish_statistics @p1,@p2",
+                return DB.Query<ItemStatisticsModel>("exec pr_rpt_mobile_business_ishotdish_statistics @p1,@p2",
                                                         new
                                                         {
                                                             p1 = branchNo,
                                                             p2 = dataType == 4 ? dataType + "," + beginDate + "," + endDate : dataType.ToString()
-                                                        });
-                return query.ToList();
+                                                        }).ToList();
             }
             catch (Exception ex)
             {
@@ -154,13 +152,12 @@ namespace SCM.ClientService.Services
                 // Slow sellers use the same parameter encoding as the popular-items report and
                 // differ only in the procedure called.
                 branchNo = GetBranchStr(branchNo);
-                var query = DB.Query<ItemStatisticsModel>("exec pr_rpt_mobile_business_nothotdish_statistics @p1,@p2",
+                return DB.Query<ItemStatisticsModel>("exec pr_rpt_mobile_business_nothotdish_statistics @p1,@p2",
                                                         new
                                                         {
                                                             p1 = branchNo,
                                                             p2 = dataType == 4 ? dataType + "," + beginDate + "," + endDate : dataType.ToString()
-                                                        });
-                return query.ToList();
+                                                        }).ToList();
             }
             catch (Exception ex)
             {
@@ -194,16 +191,15 @@ namespace SCM.ClientService.Services
                 branchNo = GetBranchStr(branchNo);
                 var pModel = new PieModel();
                 var bModel = new BarModel();
-                var query = DB.Query<TempPieAndBar>("exec pr_rpt_mobile_business_income_statistics @p1,@p2",
+                var rows = DB.Query<TempPieAndBar>("exec pr_rpt_mobile_business_income_statistics @p1,@p2",
                                                     new
                                                     {
                                                         p1 = branchNo,
                                                         p2 = dataType == 4 ? dataType + "," + beginDate + "," + endDate : dataType.ToString()
-                                                    });
-                var forResult = query.ToList();
+                                                    }).ToList();
                 // With no rows, every list is set to an empty instance so the dashboard receives
                 // empty arrays.
-                if (forResult.Count <= 0)
+                if (rows.Count <= 0)
                 {
                     pModel.LegendData = new List<string>();
                     pModel.SeriesData = new List<TempClass>();
@@ -212,9 +208,9 @@ namespace SCM.ClientService.Services
                 }
                 else
                 {
-                    pModel.LegendData = forResult.Select(t => t.LegendData).ToList();
+                    pModel.LegendData = rows.Select(t => t.LegendData).ToList();
                     var seriesList = new List<TempClass>() { };
-                    foreach (var temp in forResult)
+                    foreach (var temp in rows)
                     {
                         var model = new TempClass();
                         model.name = temp.LegendData;
@@ -223,9 +219,9 @@ namespace SCM.ClientService.Services
                     }
                     pModel.SeriesData = seriesList;
                     // Bar values and Y-axis labels stay index-aligned because both come from
-                    // forResult in the same order.
-                    bModel.SeriesData = forResult.Select(t => t.SeriesData).ToList();
-                    bModel.YAxisData = forResult.Select(t => t.LegendData).ToList();
+                    // rows in the same order.
+                    bModel.SeriesData = rows.Select(t => t.SeriesData).ToList();
+                    bModel.YAxisData = rows.Select(t => t.LegendData).ToList();
                 }
                 var result = new PieAndBarModel();
                 result.pie = pModel;
@@ -269,16 +265,15 @@ namespace SCM.ClientService.Services
                 var bModel = new BarModel();
                 // The takeaway procedure receives the resolved branch string above, not the result
                 // of GetBranchStr.
-                var query = DB.Query<TempPieAndBar>("exec pr_rpt_mobile_business_takeout_statistics @p1,@p2",
+                var rows = DB.Query<TempPieAndBar>("exec pr_rpt_mobile_business_takeout_statistics @p1,@p2",
                                                     new
                                                     {
                                                         p1 = branchNo,
                                                         p2 = dataType == 4 ? dataType + "," + beginDate + "," + endDate : dataType.ToString()
-                                                    });
-                var forResult = query.ToList();
+                                                    }).ToList();
                 // With no rows, every list is set to an empty instance so the dashboard receives
                 // empty arrays.
-                if (forResult.Count <= 0)
+                if (rows.Count <= 0)
                 {
                     pModel.LegendData = new List<string>();
                     pModel.SeriesData = new List<TempClass>();
@@ -287,9 +282,9 @@ namespace SCM.ClientService.Services
                 }
                 else
                 {
-                    pModel.LegendData = forResult.Select(t => t.LegendData).ToList();
+                    pModel.LegendData = rows.Select(t => t.LegendData).ToList();
                     var seriesList = new List<TempClass>() { };
-                    foreach (var temp in forResult)
+                    foreach (var temp in rows)
                     {
                         var model = new TempClass();
                         model.name = temp.LegendData;
@@ -298,8 +293,8 @@ namespace SCM.ClientService.Services
                     }
                     pModel.SeriesData = seriesList;
                     // Bar values and Y-axis labels must stay index-aligned with each other.
-                    bModel.SeriesData = forResult.Select(t => t.SeriesData).ToList();
-                    bModel.YAxisData = forResult.Select(t => t.LegendData).ToList();
+                    bModel.SeriesData = rows.Select(t => t.SeriesData).ToList();
+                    bModel.YAxisData = rows.Select(t => t.LegendData).ToList();
                 }
                 var result = new PieAndBarModel();
                 result.pie = pModel;
@@ -336,13 +331,12 @@ namespace SCM.ClientService.Services
                 // The item sales summary returns one ItemStatisticsModel per row, with no
                 // reshaping.
                 branchNo = GetBranchStr(branchNo);
-                var query = DB.Query<ItemStatisticsModel>("exec pr_rpt_mobile_business_dish_statistics @p1,@p2",
+                return DB.Query<ItemStatisticsModel>("exec pr_rpt_mobile_business_dish_statistics @p1,@p2",
                                                         new
                                                         {
                                                             p1 = branchNo,
                                                             p2 = dataType == 4 ? dataType + "," + beginDate + "," + endDate : dataType.ToString()
-                                                        });
-                return query.ToList();
+                                                        }).ToList();
             }
             catch (Exception ex)
             {

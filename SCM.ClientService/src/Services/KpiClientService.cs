@@ -53,10 +53,8 @@ namespace SCM.ClientService.Services
                 //针对自定义区间区域
                 if (dataType == 4)
                 {
-                    int total;
-                    int yu;
-                    total = datas.Count / 7;
-                    yu = datas.Count % 7;
+                    int quotient = datas.Count / 7;
+                    int remainder = datas.Count % 7;
                     // Seven or fewer rows are shown one point per day, with no grouping.
                     if (datas.Count <= 7)
                     {
@@ -70,14 +68,14 @@ namespace SCM.ClientService.Services
                     }
                     else
                     {
-                        var total1 = 0;
-                        if (yu != 0)
+                        var groupSize = 0;
+                        if (remainder != 0)
                         {
-                            total1 = total + 1;
+                            groupSize = quotient + 1;
                         }
                         else
                         {
-                            total1 = total;
+                            groupSize = quotient;
                         }
                         // The chunk size is rows/7 rounded up, so there are never more than seven
                         // groups. For example, 20 rows give a size of 3 and groups of
@@ -85,7 +83,7 @@ namespace SCM.ClientService.Services
                         // filled and the sixth Skip comes back empty.
                         for (int i = 0; i < 7; i++)
                         {
-                            var data = datas.Skip(i * total1).Take(total1).ToList();
+                            var data = datas.Skip(i * groupSize).Take(groupSize).ToList();
                             // The chunk size is rounded up, so the rows can run out before seven
                             // groups are built. Stopping here avoids a FirstOrDefault on an empty
                             // group, which would throw on the null.
@@ -166,10 +164,8 @@ namespace SCM.ClientService.Services
                 //针对自定义区间区域
                 if (dataType == 4)
                 {
-                    int total;
-                    int yu;
-                    total = datas.Count / 7;
-                    yu = datas.Count % 7;
+                    int quotient = datas.Count / 7;
+                    int remainder = datas.Count % 7;
                     if (datas.Count <= 7)
                     {
                         foreach (var item in datas)
@@ -182,20 +178,20 @@ namespace SCM.ClientService.Services
                     }
                     else 
                     {
-                        var total1 = 0;
-                        if (yu != 0)
+                        var groupSize = 0;
+                        if (remainder != 0)
                         {
-                            total1 = total + 1;
+                            groupSize = quotient + 1;
                         }
                         else
                         {
-                            total1 = total;
+                            groupSize = quotient;
                         }
                         for (int i = 0; i < 7; i++)
                         {
                             // Same grouping as the revenue trend: size is rows/7 rounded up, at
                             // most seven groups, and it stops early once rows run out.
-                            var data = datas.Skip(i * total1).Take(total1).ToList();
+                            var data = datas.Skip(i * groupSize).Take(groupSize).ToList();
                             if (data.Count == 0)
                             {
                                 break;

@@ -40,7 +40,7 @@ namespace SCM.ClientService.Services.Boss
                 List<ProjectStatisticsModel> returnValue = new List<ProjectStatisticsModel>();
                 // QueryFirstOrDefault gives null when the procedure returns no row, and the
                 // property reads below then throw into the catch.
-                BusinessStatistics  bussinessModel = DB.QueryFirstOrDefault<BusinessStatistics>( "exec pr_rpt_mobile_today_sale_analysis @p1",
+                BusinessStatistics  businessModel = DB.QueryFirstOrDefault<BusinessStatistics>( "exec pr_rpt_mobile_today_sale_analysis @p1",
                 new
                 {
                     p1= branchNo
@@ -52,12 +52,12 @@ namespace SCM.ClientService.Services.Boss
                 model.TotalAmount = null;
                 List<StatisticsDetailModel> modelDetails = new List<StatisticsDetailModel>();
                 // The order these items are added in is the order the client shows them.
-                modelDetails.Add( new StatisticsDetailModel(){Name="开台数",Amount = bussinessModel.Platforms});
-                modelDetails.Add(new StatisticsDetailModel() { Name = "开台率", Amount = bussinessModel.PlatformRate });
-                modelDetails.Add(new StatisticsDetailModel() { Name = "总人数", Amount = bussinessModel.AllPersons });
-                modelDetails.Add(new StatisticsDetailModel() { Name = "上座率", Amount = bussinessModel.TheravadaRate });
-                modelDetails.Add(new StatisticsDetailModel() { Name = "客单价", Amount = bussinessModel.AvgPrice });
-                modelDetails.Add(new StatisticsDetailModel() { Name = "人均消费", Amount = bussinessModel.AvgAmount });
+                modelDetails.Add( new StatisticsDetailModel(){Name="开台数",Amount = businessModel.Platforms});
+                modelDetails.Add(new StatisticsDetailModel() { Name = "开台率", Amount = businessModel.PlatformRate });
+                modelDetails.Add(new StatisticsDetailModel() { Name = "总人数", Amount = businessModel.AllPersons });
+                modelDetails.Add(new StatisticsDetailModel() { Name = "上座率", Amount = businessModel.TheravadaRate });
+                modelDetails.Add(new StatisticsDetailModel() { Name = "客单价", Amount = businessModel.AvgPrice });
+                modelDetails.Add(new StatisticsDetailModel() { Name = "人均消费", Amount = businessModel.AvgAmount });
                 model.Details = modelDetails;
                 returnValue.Add(model);
                 model = new ProjectStatisticsModel();
@@ -79,7 +79,7 @@ namespace SCM.ClientService.Services.Boss
                 returnValue.Add(model);
                 // This one result set feeds both the nominal and the real income sections, split
                 // by ch_incomeflag.
-                var data1 = DB.Query<TempStatistics>("exec pr_rpt_mobile_today_sale_realamout @p1,@p2",
+                var incomeRows = DB.Query<TempStatistics>("exec pr_rpt_mobile_today_sale_realamout @p1,@p2",
                     new
                     {
                         p1 = branchNo,
@@ -89,7 +89,7 @@ namespace SCM.ClientService.Services.Boss
                 model.ProjectName = "虚收统计";
                 // The comparison is exact and case-sensitive, so a row whose flag is neither "N"
                 // nor "Y" falls into neither section.
-                details = data1.Where(s => s.ch_incomeflag == "N").Select(s => new StatisticsDetailModel()
+                details = incomeRows.Where(s => s.ch_incomeflag == "N").Select(s => new StatisticsDetailModel()
                 {
                     Amount = s.Amount,
                     Name = s.Name
@@ -101,7 +101,7 @@ namespace SCM.ClientService.Services.Boss
                 returnValue.Add(model);
                 model = new ProjectStatisticsModel();
                 model.ProjectName = "实收统计";
-                details = data1.Where(s => s.ch_incomeflag == "Y").Select(s => new StatisticsDetailModel()
+                details = incomeRows.Where(s => s.ch_incomeflag == "Y").Select(s => new StatisticsDetailModel()
                 {
                     Amount = s.Amount,
                     Name = s.Name
@@ -111,18 +111,17 @@ namespace SCM.ClientService.Services.Boss
                 returnValue.Add(model);
                 model = new ProjectStatisticsModel();
                 model.ProjectName = "会员充值";
-                IEnumerable<TempStatistics> val = null;
                 // The operator code is passed so the procedure can restrict recharge figures to
                 // that operator.
-                val = DB.Query<TempStatistics>("exec pr_rpt_mobile_today_member_deposit @p1,@opercode",
+                IEnumerable<TempStatistics> deposits = DB.Query<TempStatistics>("exec pr_rpt_mobile_today_member_deposit @p1,@opercode",
                     new
                     {
                         p1 = branchNo,
                         opercode = OperatorCode
                     });
                 // An empty result gives a total of 0 and no detail rows.
-                model.TotalAmount = val.Sum(s => s.Amount);
-                details = val.Select(s => new StatisticsDetailModel()
+                model.TotalAmount = deposits.Sum(s => s.Amount);
+                details = deposits.Select(s => new StatisticsDetailModel()
                 {
                     Amount = s.Amount,
                     Name = s.Name

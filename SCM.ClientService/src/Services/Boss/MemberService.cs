@@ -46,13 +46,12 @@ namespace SCM.ClientService.Services.Boss
                 }
                 // Failures are logged and return an empty list, so an error looks the same as
                 // having no data.
-                var data = DB.Query<MemberDiscountModel>("exec pr_rpt_mobile_member_discount_statistics @p1,@p2",
+                return DB.Query<MemberDiscountModel>("exec pr_rpt_mobile_member_discount_statistics @p1,@p2",
                 new
                 {
                     p1 = branchNo,
                     p2 = useDate
                 }).ToList();
-                return data;
             }
             catch (Exception ex)
             {
@@ -88,17 +87,15 @@ namespace SCM.ClientService.Services.Boss
                 {
                     useDate = dataType + "," + beginDate + "," + endDate;
                 }
-                List<MembersRechargeModel> data;
                 // The anonymous member named @opercode binds as the parameter opercode, which
                 // matches the @opercode placeholder.
-                data = DB.Query<MembersRechargeModel>("exec pr_rpt_mobile_member_deposit_statistics @p1,@p2,@opercode",
+                return DB.Query<MembersRechargeModel>("exec pr_rpt_mobile_member_deposit_statistics @p1,@p2,@opercode",
                     new
                     {
                         p1 = branchNo,
                         p2 = useDate,
                         @opercode= OperatorCode
                     }).ToList();
-                return data;
             }
             catch (Exception ex)
             {
@@ -134,13 +131,12 @@ namespace SCM.ClientService.Services.Boss
                 }
                 // The period rule and the empty-on-error behavior are the same as in the discount
                 // statistics.
-                var data = DB.Query<MembersPayModel>("exec pr_rpt_mobile_member_payamt_statistics @p1,@p2",
+                return DB.Query<MembersPayModel>("exec pr_rpt_mobile_member_payamt_statistics @p1,@p2",
                 new
                 {
                     p1 = branchNo,
                     p2 = useDate
                 }).ToList();
-                return data;
             }
             catch (Exception ex)
             {
@@ -175,13 +171,12 @@ namespace SCM.ClientService.Services.Boss
                     useDate = dataType + "," + beginDate + "," + endDate;
                 }
                 // Type 4 needs both dates; an empty date still produces a string like "4,,".
-                var data = DB.Query<ActiveMemberModel>("exec pr_rpt_mobile_member_active_statistics @p1,@p2",
+                return DB.Query<ActiveMemberModel>("exec pr_rpt_mobile_member_active_statistics @p1,@p2",
                 new
                 {
                     p1 = branchNo,
                     p2 = useDate
                 }).ToList();
-                return data;
             }
             catch (Exception ex)
             {
@@ -217,13 +212,12 @@ namespace SCM.ClientService.Services.Boss
                 }
                 // The period rule matches the other member statistics; dataType is otherwise
                 // passed through as is.
-                var data = DB.Query<SleepingMemberModel>("exec pr_rpt_mobile_member_sleep_statistics @p1,@p2",
+                return DB.Query<SleepingMemberModel>("exec pr_rpt_mobile_member_sleep_statistics @p1,@p2",
                 new
                 {
                     p1 = branchNo,
                     p2 = useDate
                 }).ToList();
-                return data;
             }
             catch (Exception ex)
             {
@@ -259,13 +253,12 @@ namespace SCM.ClientService.Services.Boss
                 }
                 // This also follows the same branch and period convention as the other member
                 // statistics.
-                var data = DB.Query<CouponStatisticsModel>("exec pr_rpt_mobile_member_ticket_sale_statistics @p1,@p2",
+                return DB.Query<CouponStatisticsModel>("exec pr_rpt_mobile_member_ticket_sale_statistics @p1,@p2",
                 new
                 {
                     p1 = branchNo,
                     p2 = useDate
                 }).ToList();
-                return data;
             }
             catch (Exception ex)
             {

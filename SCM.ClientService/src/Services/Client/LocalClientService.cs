@@ -284,7 +284,7 @@ namespace SCM.ClientService.Services.Client
                         rm.ShopIds = shops;
                     }
                     var response = OauthWebClient.OAuthPost("api/clients/provider/refreshwcf", rm);
-                    if ((response) != null)
+                    if (response != null)
                     {
                         // The address is saved locally only when the server answered, so Login can
                         // later derive host and port from it.
@@ -641,8 +641,7 @@ namespace SCM.ClientService.Services.Client
             EvmeTorResponse response = new EvmeTorResponse();
             try
             {
-                response = OauthWebClient.OAuthPost("api/clients/provider/updateusercode", user);
-                return response;
+                return OauthWebClient.OAuthPost("api/clients/provider/updateusercode", user);
             }
             catch (Exception ex)
             {
@@ -664,8 +663,7 @@ namespace SCM.ClientService.Services.Client
             EvmeTorResponse response = new EvmeTorResponse();
             try
             {
-                response = OauthWebClient.OAuthPost("api/clients/provider/removewechatuser", user);
-                return response;
+                return OauthWebClient.OAuthPost("api/clients/provider/removewechatuser", user);
             }
             catch (Exception ex)
             {

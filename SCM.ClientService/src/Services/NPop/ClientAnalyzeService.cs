@@ -246,9 +246,7 @@ namespace SCM.ClientService.Services.NPop
                     }
                 });
 
-                str = branches.Aggregate((s, s1) => s + "," + s1);
-
-                return str;
+                return branches.Aggregate((s, s1) => s + "," + s1);
             }
 
             if (!isSubstring) return branchCode;

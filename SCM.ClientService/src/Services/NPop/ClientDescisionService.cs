@@ -103,8 +103,8 @@ namespace SCM.ClientService.Services.NPop
         /// <returns></returns>
         private IList<T> GetQueryResult<T>(string procName, Func<DbParameter[]> func) where T : class
         {
-            int outputC;
-            return GetQueryResult<T>(procName, func, out outputC);
+            int total;
+            return GetQueryResult<T>(procName, func, out total);
         }
 
         /// <summary>
@@ -125,20 +125,20 @@ namespace SCM.ClientService.Services.NPop
                 throw new NotImplementedException("调用参数发生异常");
             }
 
-            var result = func.Invoke();
+            var parameters = func.Invoke();
             // With no parameters the procedure is never called and the caller gets null, the same
             // as on failure.
-            if (result == null || result.Length <= 0)
+            if (parameters == null || parameters.Length <= 0)
             {
                 return null;
             }
             try
             {
-                var datas = DB.Query<T>(procName, result, commandType: CommandType.StoredProcedure);
+                var datas = DB.Query<T>(procName, parameters, commandType: CommandType.StoredProcedure);
                 if (datas != null)
                 {
                     // Only the first output parameter is read as the total.
-                    var output = result.FirstOrDefault(f => f.Direction == ParameterDirection.Output);
+                    var output = parameters.FirstOrDefault(f => f.Direction == ParameterDirection.Output);
                     if (output != null)
                     {
                         total = (int)output.Value.TryConvert(typeof(int), true);

@@ -43,19 +43,19 @@ namespace SCM.ClientService.Services.NPop
             parameters.Add("@adt_to", condition.EndTime);
             // The summary uses the date range, but the chart procedure below gets only the branch
             // list.
-            var datas = DB.Query<MonitorBusinessDataModel>("pr_bossrpt_saleMonitor", parameters,
+            var summaryRows = DB.Query<MonitorBusinessDataModel>("pr_bossrpt_saleMonitor", parameters,
                 commandType: CommandType.StoredProcedure).ToList();
-            var datas2 = DB.Query<MonitorTimeDetail>("pr_bossrpt_salechart", new
+            var hourlyRows = DB.Query<MonitorTimeDetail>("pr_bossrpt_salechart", new
             {
                 as_branchlist = GetBranchesSlice(condition.BranchCode)
             }, commandType: CommandType.StoredProcedure).ToList();
-            if (datas != null && datas.Count > 0)
+            if (summaryRows != null && summaryRows.Count > 0)
             {
-                var first = datas.First();
+                var first = summaryRows.First();
                 // DiffRate is scaled to a percentage, e.g. 0.125 becomes 12.5. Only the first
                 // summary row is returned.
                 first.DiffRate = first.DiffRate * 100;
-                first.ChartData = GetChartData(datas2);
+                first.ChartData = GetChartData(hourlyRows);
                 return first;
             }
             // When the summary is empty, null is returned and the chart data is dropped as well.
@@ -83,8 +83,8 @@ namespace SCM.ClientService.Services.NPop
                 detail.Btime += "~" + (i + 4).ToString("00") + ":00";
                 for (int j = 0; j < 4; j++)
                 {
-                    var where = i.ToString("00");
-                    var first = sourceData.FirstOrDefault(w => w.Btime == where ||w.Btime== i.ToString());
+                    var paddedHour = i.ToString("00");
+                    var first = sourceData.FirstOrDefault(w => w.Btime == paddedHour ||w.Btime== i.ToString());
                     if (first != null)
                     {
                         detail.RetailAmt += first.RetailAmt;
@@ -108,8 +108,8 @@ namespace SCM.ClientService.Services.NPop
         /// <returns></returns>
         private IList<T> GetQueryResult<T>(string procName, Func<DbParameter[]> func) where T : class
         {
-            int outputC;
-            return GetQueryResult<T>(procName, func, out outputC);
+            int total;
+            return GetQueryResult<T>(procName, func, out total);
         }
 
         /// <summary>
@@ -128,17 +128,17 @@ namespace SCM.ClientService.Services.NPop
                 throw new NotImplementedException("调用参数发生异常");
             }
 
-            var result = func.Invoke();
-            if (result == null || result.Length <= 0)
+            var parameters = func.Invoke();
+            if (parameters == null || parameters.Length <= 0)
             {
                 return null;
             }
             try
             {
-                var datas = DB.Query<T>(procName, result, commandType: CommandType.StoredProcedure);
+                var datas = DB.Query<T>(procName, parameters, commandType: CommandType.StoredProcedure);
                 if (datas != null)
                 {
-                    var output = result.FirstOrDefault(f => f.Direction == ParameterDirection.Output);
+                    var output = parameters.FirstOrDefault(f => f.Direction == ParameterDirection.Output);
                     if (output != null)
                     {
                         total = (int)output.Value.TryConvert(typeof(int), true);

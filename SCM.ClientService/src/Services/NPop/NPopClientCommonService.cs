@@ -25,10 +25,10 @@ namespace SCM.ClientService.Services.NPop
         /// </summary>
         public bool SendMessage(NPopCondition condition)
         {
-            var f3S2 = false;
+            var truncateBranchCodes = false;
             var result = DB.Execute("pr_bossrpt_sendmsg", new
             {
-                as_branchlist = f3S2 ? GetBranchesSlice(condition.BranchCode, true) : GetBranchesSlice(condition.BranchCode,false,2),
+                as_branchlist = truncateBranchCodes ? GetBranchesSlice(condition.BranchCode, true) : GetBranchesSlice(condition.BranchCode,false,2),
                 ai_op= condition.Code
             }, commandType: CommandType.StoredProcedure);
             if (result <= 0)
@@ -65,7 +65,7 @@ namespace SCM.ClientService.Services.NPop
                 });
                 
                 // Codes are joined with commas. Aggregate throws if Branches is empty.
-                return branchStr = branches.Aggregate((s, s1) => s + "," + s1);
+                return branches.Aggregate((s, s1) => s + "," + s1);
             }
             if (!isSubstring)
             {

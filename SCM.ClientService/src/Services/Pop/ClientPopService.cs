@@ -34,11 +34,7 @@ namespace SCM.ClientService.Services.Pop
             DateTime time_begin = req.time_begin.TryDateTime(DateTime.Now);
             DateTime time_end = req.time_end.TryDateTime(DateTime.Now);
 
-            var list = pr_wxsf_bossrpt(req.oper_type, req.by_type, time_begin, time_end, req.item_no, req.branch_no);
-
-            List<base_boss_report> fullList = new List<base_boss_report>();
-
-            return list;
+            return pr_wxsf_bossrpt(req.oper_type, req.by_type, time_begin, time_end, req.item_no, req.branch_no);
         }
         public List<base_boss_report> pr_wxsf_bossrpt(string oper_type, string by_type, DateTime time_begin, DateTime time_end, string item_no, string branch_no)
         { 
@@ -103,11 +99,7 @@ namespace SCM.ClientService.Services.Pop
         /// </summary>
         public IList<base_t_branch_info> GetBranchData(BossReportRequest req)
         {
-            var list = GetBranchDt(req.oper_type, req.branch_no);
-
-            List<base_t_branch_info> fullList = new List<base_t_branch_info>();
-
-            return list;
+            return GetBranchDt(req.oper_type, req.branch_no);
         }
         /// <summary>
         /// 转换DataRow为店铺对象
@@ -116,18 +108,18 @@ namespace SCM.ClientService.Services.Pop
         /// <returns></returns>
         public base_t_branch_info RowToBranch(DataRow row)
         {
-            base_t_branch_info _base_t_branch_info = new base_t_branch_info();
+            base_t_branch_info branch = new base_t_branch_info();
 
             // Unlike RowToBossRpt, every column is read without a check, so a row without any of
             // these columns throws.
-            _base_t_branch_info.branch_no = row["branch_no"].TryStr();
-            _base_t_branch_info.branch_name = row["branch_name"].TryStr();
-            _base_t_branch_info.provice = row["provice"].TryStr();
-            _base_t_branch_info.city = row["city"].TryStr();
-            _base_t_branch_info.branch_address = row["branch_address"].TryStr();
-            _base_t_branch_info.tel = row["tel"].TryStr();
+            branch.branch_no = row["branch_no"].TryStr();
+            branch.branch_name = row["branch_name"].TryStr();
+            branch.provice = row["provice"].TryStr();
+            branch.city = row["city"].TryStr();
+            branch.branch_address = row["branch_address"].TryStr();
+            branch.tel = row["tel"].TryStr();
 
-            return _base_t_branch_info;
+            return branch;
         }
         public List<base_t_branch_info> GetBranchDt(string oper_type, string branch_no)
         {
