@@ -22,9 +22,9 @@ namespace SCM.ClientService
         /// <returns></returns>
         public static IDbConnection GetConnectionDb(string arg, bool isConnectionStr = true)
         {
-            IDatabaseHelper dbSender = null;
+            IDatabaseHelper dbHelper = null;
             if (isConnectionStr)
-                dbSender = EvmeTorContext.Current.Container.Get("DataBase", new Dictionary<string, object>
+                dbHelper = EvmeTorContext.Current.Container.Get("DataBase", new Dictionary<string, object>
                 {
                     {"conn",arg}
                 }) as IDatabaseHelper;
@@ -35,15 +35,15 @@ namespace SCM.ClientService
                 if (shop != null)
                 {
                     connection = shop.Connection;
-                    dbSender = EvmeTorContext.Current.Container.Get("DataBase", new Dictionary<string, object>
+                    dbHelper = EvmeTorContext.Current.Container.Get("DataBase", new Dictionary<string, object>
                     {
                         {"conn",connection}
                     }) as IDatabaseHelper;
                 }
             }
-            if (dbSender == null)
+            if (dbHelper == null)
                 return null;
-            return dbSender.Db;
+            return dbHelper.Db;
         }
 
         /// <summary>
@@ -62,7 +62,7 @@ namespace SCM.ClientService
                 if (obs.Count > 0)
                 {
                     var branches = new List<BranchShortItem>();
-                    obs.ToList().ForEach(r =>
+                    obs.ForEach(r =>
                      {
                          branches.Add(new BranchShortItem
                          {
@@ -99,7 +99,7 @@ namespace SCM.ClientService
                 if (obs.Count > 0)
                 {
                     var branches = new List<BranchShortItem>();
-                    obs.ToList().ForEach(r =>
+                    obs.ForEach(r =>
                     {
                         branches.Add(new BranchShortItem
                         {

@@ -39,7 +39,6 @@ namespace SCM.ClientService
             {
                 return;//没登录不取Token
             }
-            OAuthToken token = null;
             // Cleared first so that it only ever describes a failure of this call. It stays null
             // when the request throws.
             _requestResult = null;
@@ -66,10 +65,9 @@ namespace SCM.ClientService
                 var response = _client.PostAsync("/token", new FormUrlEncodedContent(dicPost)).Result;
                 if (response.StatusCode == HttpStatusCode.OK)
                 {
-                    token = JsonConvert.DeserializeObject<OAuthToken>(response.Content.ReadAsStringAsync().Result);
                     // The stored token is what OAuthPost and OAuthGet read for their Bearer header
                     // and what RefreshToken takes the refresh token from.
-                    EvmeTorContext.Current.Token = token;
+                    EvmeTorContext.Current.Token = JsonConvert.DeserializeObject<OAuthToken>(response.Content.ReadAsStringAsync().Result);
                 }
                 else
                 {
@@ -172,7 +170,6 @@ namespace SCM.ClientService
 
         public static T OAuthGet<T>(string apiurl, ref int retryTimes) where T : class
         {
-            T entity = null;
             try
             {
                var urlPath = apiurl;
@@ -211,7 +208,7 @@ namespace SCM.ClientService
                     AddHttpClientRequestLogger(apiurl, "OAuthGet", e);
                 }
             }
-            return entity;
+            return null;
         }
 
         /// <summary>
@@ -225,8 +222,6 @@ namespace SCM.ClientService
 
         public static T AnonymousPost<T>(string apiurl, object args) where T : class
         {
-            T entity = null;
-
             string jsonArgs = JsonConvert.SerializeObject(args);
             //这里这个“_Client"要和MVC那里一样，不然没法通过
             var serArgs = jsonArgs + ":_Client";
@@ -255,7 +250,7 @@ namespace SCM.ClientService
                 }
             }
             // Non-OK responses and exceptions both return null, with no retry.
-            return entity;
+            return null;
         }
 
         public static EvmeTorResponse AnonymousPost(string apiurl, object args)
@@ -265,7 +260,6 @@ namespace SCM.ClientService
 
         public static T AnonymousGet<T>(string apiurl) where T : class
         {
-            T entity = null;
             string url = apiurl;
             if (!apiurl.StartsWith("/"))
             {
@@ -287,7 +281,7 @@ namespace SCM.ClientService
                     AddHttpClientRequestLogger(apiurl, "AnonymousGet", e);
                 }
             }
-            return entity;
+            return null;
         }
 
         public static EvmeTorResponse AnonymousGet(string apiurl)

@@ -166,8 +166,7 @@ namespace SCM.ClientService.Config
                 using (var factory = new ChannelFactory<T>(binding, endpoint))
                 {
                     var channel = factory.CreateChannel();
-                    var result = (channel as IClientServiceEntry).InvokeService(_invokeParameter);
-                    return result;
+                    return (channel as IClientServiceEntry).InvokeService(_invokeParameter);
                 }
 
             }

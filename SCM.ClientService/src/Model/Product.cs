@@ -39,20 +39,20 @@ namespace SCM.ClientService.Model
         public static IList<Product> GetProducts()
         {
             // Every ProductCodes name except Default becomes one entry, in declaration order. A
-            // member with no ProductAttribute would make Code null and throw a
+            // member with no ProductAttribute would make Attribute null and throw a
             // NullReferenceException here.
             return Enum.GetNames(typeof(ProductCodes)).ToList().Where(x => !x.Equals(ProductCodes.Default.ToString())).Select(
     x => new
          {
              Name = x,
-             Code = typeof(ProductCodes).GetField(x).GetCustomAttributes(typeof(ProductAttribute), false).SingleOrDefault() as ProductAttribute,
+             Attribute = typeof(ProductCodes).GetField(x).GetCustomAttributes(typeof(ProductAttribute), false).SingleOrDefault() as ProductAttribute,
          }).Select(x => new Product
          {
-             ChName = x.Code.CHName,
+             ChName = x.Attribute.CHName,
              ProductCode = (ProductCodes)Enum.Parse(typeof(ProductCodes), x.Name),
-             DataBaseName = x.Code.DefaultDatabase,
-             Pwd = x.Code.DefaultDbPwd,
-             User = x.Code.DefaultDbUser,
+             DataBaseName = x.Attribute.DefaultDatabase,
+             Pwd = x.Attribute.DefaultDbPwd,
+             User = x.Attribute.DefaultDbUser,
          }).ToList();
         }
 
