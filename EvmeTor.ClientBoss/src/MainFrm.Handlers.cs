@@ -59,14 +59,14 @@ namespace EvmeTor.ClientBoss
             tabConfigContainer.SelectedTab = tabLoading;
             tabShopInfoContainer.Region = new Region(new RectangleF(tabShopinfo.Left, tabShopinfo.Top, tabShopinfo.Width, tabShopinfo.Height));
        
-            bool isGoOn = false;
+            bool isUpdating = false;
             //初始化更新程序.
             AppHelper.GetUpdater(true, false)
                 .EnsureNoUpdate(() => {
                     // The update check only calls this callback in some cases, and only then is
                     // the flag set. When it is set, loading stops before the callback service is
                     // registered.
-                    isGoOn = true;
+                    isUpdating = true;
                     return true;
                 }, (ex) =>
                 {
@@ -75,14 +75,14 @@ namespace EvmeTor.ClientBoss
             // goes on.
             BossContext.Current.Version = AppHelper.GetProductVersion();
             // Leaves the form without a registered service, service objects or portal elements.
-            if (isGoOn) return;
-            var issucceded = false;
+            if (isUpdating) return;
+            var isSucceeded = false;
             try
             {
                 // Registration must come before the services are resolved below. If it throws, the
                 // assistant can't work, so the process exits instead of showing a half-started
                 // form.
-                issucceded = HostManager.Current.RegistService();
+                isSucceeded = HostManager.Current.RegistService();
             }
             catch (Exception)
             { 
@@ -96,7 +96,7 @@ namespace EvmeTor.ClientBoss
 
             // A false return, as opposed to an exception, sends the owner to the address and port
             // setup so the service can be registered again.
-            if (!issucceded)
+            if (!isSucceeded)
             {
                 tabConfigContainer.SelectedTab = tabServiceConfig;
             }
@@ -126,21 +126,21 @@ namespace EvmeTor.ClientBoss
                         // asks for a login. A non-200 result keeps the stored profile.
                         if (result == null)
                         {
-                            ThreadInvoke(new Action(() =>
+                            ThreadInvoke(() =>
                             {
                                 MsgBox.Warning("自动登录失败!,请重新登录","");
                                 SqliteContext.Current.DelProfile("Profile");
                                 MainTab.SelectedTab = tabMain;
-                            }));
+                            });
                             return;
                         }
-                        else if (result != null && result.Code != 200)
+                        else if (result != null && result.Code != EvmeTorCode.Success)
                         {
-                            ThreadInvoke(new Action(() =>
+                            ThreadInvoke(() =>
                             {
                                 MsgBox.Warning(result.Message,"");
                                 MainTab.SelectedTab = tabMain;
-                            }));
+                            });
                             return;
                         }
                         
@@ -148,7 +148,7 @@ namespace EvmeTor.ClientBoss
                         // code 200. They never start for an owner who has not logged in.
                         JobManager.Initialize(new ScheduleRegistry());
 
-                        ThreadInvoke(new Action(() =>
+                        ThreadInvoke(() =>
                         {
                             #region 
                             MainTab.SelectedTab = tabMain;
@@ -174,7 +174,7 @@ namespace EvmeTor.ClientBoss
                                     ("老板助手--账套:{0}", BossContext.Current.Profile.Mobile);
                             }
                             #endregion
-                        }));
+                        });
                     });
                     #endregion
                 }
@@ -202,7 +202,7 @@ namespace EvmeTor.ClientBoss
         {
             try
             {
-                var issucceded = true;
+                var isSucceeded = true;
                 var message = string.Empty;
                 // The probe goes to the callback service on the entered ip and port. This checks
                 // that the address can be reached, not just that it is well formed.
@@ -215,24 +215,23 @@ namespace EvmeTor.ClientBoss
 
                 using (var rdr = new StreamReader(webResponse.GetResponseStream()))
                 {
-                    var response = rdr.ReadToEnd();
-                    var jsonObj = JObject.Parse(response);
+                    var jsonObj = JObject.Parse(rdr.ReadToEnd());
                     // An empty JSON object leaves the flag true with an empty message. Only an
                     // object with values but no Message counts as a failure.
                     if (jsonObj.HasValues)
                     {
                         message = jsonObj.Value<string>("Message");
-                        issucceded = !string.IsNullOrEmpty(message);
+                        isSucceeded = !string.IsNullOrEmpty(message);
                     }
                 }
-                if (issucceded)
+                if (isSucceeded)
                 {
                     var result = _clientSer.CheckCurrentRemotingServiceState(address);
                     // A null result from the remote state check is treated as success. Only a
                     // non-200 code fails.
-                    if (result != null && result.Code != 200)
+                    if (result != null && result.Code != EvmeTorCode.Success)
                     {
-                        issucceded = false;
+                        isSucceeded = false;
                         MsgBox.Warning(result.Message, "");
                     }
                     else if(isCheck){
@@ -241,7 +240,7 @@ namespace EvmeTor.ClientBoss
                         MsgBox.Information(message, "");
                     }
                 }
-                return issucceded;
+                return isSucceeded;
             }
             catch(Exception ex)
             {
@@ -271,9 +270,9 @@ namespace EvmeTor.ClientBoss
                 MsgBox.Warning("端口格式不正确!", "");
                 return false;
             }
-            // Int16.MaxValue * 2 + 1 is 65535, so the accepted ports are 81 to 65534. For example,
+            // ushort.MaxValue is 65535, so the accepted ports are 81 to 65534. For example,
             // "80" and "65535" are rejected and "8080" passes.
-            if (Convert.ToInt32(port) >= (Int16.MaxValue * 2 + 1) || Convert.ToInt32(port) <= 80)
+            if (Convert.ToInt32(port) >= ushort.MaxValue || Convert.ToInt32(port) <= 80)
             {
                 MsgBox.Warning("端口设置范围不正确!", "");
                 return false;
@@ -324,15 +323,15 @@ namespace EvmeTor.ClientBoss
                         var shopIds = BossContext.Current.Shops
                             .Where(w => productCodes.Contains(w.ProductCode.ToString()))
                                 .Select(s => s.ShopId).ToList();
-                        var callBackSuccess =
+                        var result =
                             _clientSer.RefreshWCF(string.Format("http://{0}:{1}", _config.Ip, _config.Port),
                             AppHelper.GetProductVersion(),shopIds);
-                        if (callBackSuccess == null || callBackSuccess.Code != 200)
+                        if (result == null || result.Code != EvmeTorCode.Success)
                         {
                             // A null response gets a local network hint. Otherwise the server's
                             // message is shown.
-                            MsgBox.Warning(callBackSuccess == null ? "更新远程调用地址失败,请检查本地网络配置" : 
-                                callBackSuccess.Message, "");
+                            MsgBox.Warning(result == null ? "更新远程调用地址失败,请检查本地网络配置" : 
+                                result.Message, "");
                         }
                         else
                         {
@@ -368,10 +367,10 @@ namespace EvmeTor.ClientBoss
 
         private void homeStripBtn_Click(object sender, EventArgs e)
         {
-            var chkBtn = sender as ToolStripButton;
+            var clickedBtn = sender as ToolStripButton;
             // Clicking the already active button does nothing. Callers set Checked to false first
             // when they need a forced reload.
-            if (chkBtn.Checked)
+            if (clickedBtn.Checked)
                 return;
             this.ResetStripBtn(sender);
             tabBoss.SelectedTab = tabDataBase;
@@ -384,8 +383,8 @@ namespace EvmeTor.ClientBoss
         /// </summary>
         private void userStripBtn_Click(object sender, EventArgs e)
         {
-            var chkBtn = sender as ToolStripButton;
-            if (chkBtn.Checked) return;
+            var clickedBtn = sender as ToolStripButton;
+            if (clickedBtn.Checked) return;
             ResetStripBtn(sender);
             tabBoss.SelectedTab = tabWx;
             mainGb.Text = "助手已绑定微信用户";
@@ -403,8 +402,8 @@ namespace EvmeTor.ClientBoss
         /// 进入到账户管理界面.
         /// </summary>
         private void accStripBtn_Click(object sender, EventArgs e) {
-            var chkBtn = sender as ToolStripButton;
-            if (chkBtn.Checked)
+            var clickedBtn = sender as ToolStripButton;
+            if (clickedBtn.Checked)
                 return;
             ResetStripBtn(sender);
             tabBoss.SelectedTab = tabAcc;
@@ -476,8 +475,7 @@ namespace EvmeTor.ClientBoss
         /// </summary>
         private void aboutStripBtn_Click(object sender, EventArgs e)
         {
-            var aboutfrm = new FrmAbout();
-            aboutfrm.ShowDialog();
+            new FrmAbout().ShowDialog();
         }
 
         /// <summary>
@@ -542,8 +540,8 @@ namespace EvmeTor.ClientBoss
             if (SendSmSCheck(mobile)) {
                 Task.Factory.StartNew(() => {                    
                     var result = _smsSer.SendSmS(sms, ValidCodeType.Login);
-                    if (result == null || result.Code != 200)
-                        ThreadInvoke(new Action(() => MsgBox.Warning(result == null ? "验证码发送失败,请稍后重试!" : result.Message, "")));
+                    if (result == null || result.Code != EvmeTorCode.Success)
+                        ThreadInvoke(() => MsgBox.Warning(result == null ? "验证码发送失败,请稍后重试!" : result.Message, ""));
                 });
                 // The timer starts right after the quota check, whether or not the background send
                 // succeeds.
@@ -619,8 +617,8 @@ namespace EvmeTor.ClientBoss
             if (SendSmSCheck(mobile)) {
                 Task.Factory.StartNew(() => {                    
                     var result = _smsSer.SendSmS(sms, ValidCodeType.Regist);
-                    if (result == null || result.Code != 200)
-                        ThreadInvoke(new Action(() => MsgBox.Warning(result == null ? "验证码发送失败,请稍后重试!" : result.Message, "")));
+                    if (result == null || result.Code != EvmeTorCode.Success)
+                        ThreadInvoke(() => MsgBox.Warning(result == null ? "验证码发送失败,请稍后重试!" : result.Message, ""));
                 });
                 EnableTimer();
             }
@@ -639,8 +637,8 @@ namespace EvmeTor.ClientBoss
                 var currentInfo = result.DeserializeJsonToObject<CurrentDaySmSDataModel>();
                 // Only the date part is compared, so the quota resets at local midnight.
                 if (currentInfo.CurrentDay.Date == DateTime.Now.Date) {
-                    var ex = currentInfo.MobileList.FirstOrDefault(f => f.Mobile == mobile);
-                    if (ex == null) {
+                    var mobileInfo = currentInfo.MobileList.FirstOrDefault(f => f.Mobile == mobile);
+                    if (mobileInfo == null) {
                         currentInfo.MobileList.Add(new ExcuteMobileInfo() { Mobile = mobile, ExecCount = 1 });
                         SqliteContext.Current.SetKeyValue("SmS", currentInfo.SerializeJson());
                         MsgBox.Information("短信运营服务商在单日内限制发送数量;" + "\r" + "手机号:" +
@@ -650,7 +648,7 @@ namespace EvmeTor.ClientBoss
                     else {
                         // Exactly 5 blocks sends. The count never goes past 5, because it only
                         // grows in the branch below.
-                        if (ex.ExecCount == 5) {
+                        if (mobileInfo.ExecCount == 5) {
                             MsgBox.Warning("短信运营服务商在单日内限制发送数量;" + "\r" + "手机号:" +
                                 mobile + ",\r" + "本日剩余可接收短信数量为 0 条," + "\r" +
                                     "请次日再来使用短信功能.", "");
@@ -658,8 +656,8 @@ namespace EvmeTor.ClientBoss
                         }
                         else {
                             MsgBox.Information("短信运营服务商在单日内限制发送数量;" + "\r" + "手机号:" +
-                                mobile + ",\r" + "本日剩余可接收短信数量为 "+(5-ex.ExecCount)+" 条.", "");
-                            ex.ExecCount++;
+                                mobile + ",\r" + "本日剩余可接收短信数量为 "+(5-mobileInfo.ExecCount)+" 条.", "");
+                            mobileInfo.ExecCount++;
                             SqliteContext.Current.SetKeyValue("SmS", currentInfo.SerializeJson());
                             return true;
                         }
@@ -714,12 +712,12 @@ namespace EvmeTor.ClientBoss
         }
 
         private void regBtn_Click(object sender, EventArgs e) {
-            var result = GetViewShopItem(true);
-            if (result != null) {                
+            var shop = GetViewShopItem(true);
+            if (shop != null) {                
                 // No response (the service could not be reached) or a non-200 code stops here.
-                var singal = _clientSer.Regist(result, true);
-                if (singal == null || singal.Code != 200) {
-                    MsgBox.Warning(singal == null ? "网络故障,请稍后重试!" : singal.Message, "");
+                var response = _clientSer.Regist(shop, true);
+                if (response == null || response.Code != EvmeTorCode.Success) {
+                    MsgBox.Warning(response == null ? "网络故障,请稍后重试!" : response.Message, "");
                     return;
                 }
 
@@ -911,7 +909,7 @@ namespace EvmeTor.ClientBoss
             var newShop = GetEditViewShopItem(gridViewItem);
 
             var result = _clientSer.UpdateShop(newShop);
-            if (result == null || result.Code != 200) {
+            if (result == null || result.Code != EvmeTorCode.Success) {
                 // A null response gets a generic retry message. Otherwise the server's message is
                 // shown.
                 MsgBox.Warning(result == null ? "更新失败,请重试!" : result.Message, "");

@@ -50,12 +50,11 @@ namespace EvmeTor.ClientBoss
                     var ids = BossContext.Current.Shops.Where(w => products.Any(p => p.ProductCode.ToString() == w.ProductCode && p.ChName.IndexOf(txt) != -1) || w.SqlConnectionClient.Database.IndexOf(txt) != -1).Select(s => s.ShopId).ToList();
                     // Filtering Shops by the matched ids keeps the shops in their original order
                     // and lists each shop only once, even when several of its products match.
-                    var ss = BossContext.Current.Shops.Where(w => ids.Contains(w.ShopId)).ToList();
-                    this.BindDgvGridView(ss);
+                    this.BindDgvGridView(BossContext.Current.Shops.Where(w => ids.Contains(w.ShopId)).ToList());
                 }
                 // oldTxt is stored only after binding, so repeated TextChanged events with the
                 // same trimmed text cause no rebind.
-                this.oldTxt = txt; ;
+                this.oldTxt = txt;
             }
         }
         /// <summary>
@@ -86,10 +85,10 @@ namespace EvmeTor.ClientBoss
             else
             {
                 // Only the selected shop's id is sent for the refresh.
-                var ressult = _clientSer.RefreshWCF(BossContext.Current.RemotingAddress, AppHelper.GetProductVersion(), new List<string>() { prod.ShopId });
-                if (ressult == null || ressult.Code != ServiceStatusCode.采集方法获取数据_成功)
+                var result = _clientSer.RefreshWCF(BossContext.Current.RemotingAddress, AppHelper.GetProductVersion(), new List<string>() { prod.ShopId });
+                if (result == null || result.Code != ServiceStatusCode.采集方法获取数据_成功)
                 {
-                    MsgBox.Warning(ressult == null ? "同步失败,稍后重试!" : ressult.Message);
+                    MsgBox.Warning(result == null ? "同步失败,稍后重试!" : result.Message);
                 }
                 else
                 {

@@ -164,7 +164,7 @@ namespace EvmeTor.ClientBoss
                                 // remote call returns; a null reply or any code other than 200
                                 // counts as unreachable.
                                 var pingRes = _clientSer.CheckCurrentRemotingServiceState(pingUrl);
-                                if (pingRes == null || (int)pingRes.Code != 200)
+                                if (pingRes == null || pingRes.Code != EvmeTorCode.Success)
                                 {
                                     viewState.Text = "回调地址无法访问,请设置网络!";
                                     viewState.ForeColor = Color.Red;
@@ -230,8 +230,7 @@ namespace EvmeTor.ClientBoss
         /// <param name="e"></param>
         private void TextBox_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Character 13 is the Enter key.
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 SendKeys.Send("{TAB}");
             }
@@ -298,7 +297,7 @@ namespace EvmeTor.ClientBoss
             if (products.Count > 0)
             {
                 regComb.DataSource = products;
-                regComb.DisplayMember = "ChName"; ;
+                regComb.DisplayMember = "ChName";
                 // The handler is attached before SelectedIndex is set, so choosing index 0 already
                 // fills the database name; the next line sets it again.
                 regComb.SelectedIndexChanged += regComb_SelectedIndexChanged;
@@ -334,8 +333,7 @@ namespace EvmeTor.ClientBoss
                 // always hide the form to the tray.
                 if (string.IsNullOrEmpty(firstCloseFlg))
                 {
-                    var result = MsgBox.Confirm("助手默认隐藏到系统托盘，双击即可恢复助手界面？\r[是]--将会保存设置\r[否]--将会直接退出程序", "");
-                    if (result)
+                    if (MsgBox.Confirm("助手默认隐藏到系统托盘，双击即可恢复助手界面？\r[是]--将会保存设置\r[否]--将会直接退出程序", ""))
                     {
                         SqliteContext.Current.SetKeyValue("IsMini", "true");
                         ShowInTaskbar = false;

@@ -73,13 +73,13 @@ namespace EvmeTor.ClientBoss
             label27.Text = @"(注:微信回调地址为星河老板助手公众号查看数据的调用地址,请保持微信调用地址与本地服务地址一致)";
             // The alert handler may be raised off the UI thread, so the dialog is shown through
             // ThreadInvoke.
-            BossContext.Current.AlertMessageEvent = new AlertDialogMessageHandle(() =>
+            BossContext.Current.AlertMessageEvent = () =>
                 {
-                    ThreadInvoke(new Action(() =>
+                    ThreadInvoke(() =>
                         {
                             TaskStartFrm.ShowTaskDialog();
-                        }));
-                });
+                        });
+                };
 
             dbGb.Height = 230;
             // The tray icon stays hidden until a sign-in succeeds.
@@ -136,7 +136,7 @@ namespace EvmeTor.ClientBoss
             var response = _clientSer.Login(phone, value, isPasswordLogin);
             // Any reply other than code 200, or no reply at all, ends the login before schedules
             // are started.
-            if (null==response||(int)response.Code != 200)
+            if (null==response||response.Code != EvmeTorCode.Success)
             {
                 MsgBox.Information(response == null ? "登录异常,请检查网络配置" : response.Message, "");
                 return;
@@ -165,27 +165,27 @@ namespace EvmeTor.ClientBoss
                 // ThreadInvoke.
                 _selectedIndex = -1;
                 WaitingFrm.ShowFrm(_pFrm);
-                var viewHeader = _clientSer.DownShopsData(BossContext.Current.Profile.Identity.Id);
+                var shops = _clientSer.DownShopsData(BossContext.Current.Profile.Identity.Id);
                 // A failed download (null) hides the waiting form and says so.
-                if (viewHeader == null)
+                if (shops == null)
                 {
                     WaitingFrm.HideFrm();
-                    ThreadInvoke(new Action(() => MsgBox.Warning("下载商家注册信息失败,请检查网络!", "")));
+                    ThreadInvoke(() => MsgBox.Warning("下载商家注册信息失败,请检查网络!", ""));
                 }
-                else if (viewHeader.Count > 0)
+                else if (shops.Count > 0)
                 {
-                    ThreadInvoke(new Action(() =>
+                    ThreadInvoke(() =>
                         {
-                            BindDgvGridView(viewHeader);
-                        }));
+                            BindDgvGridView(shops);
+                        });
                 }
                 else
                 {
-                    ThreadInvoke(new Action(() =>
+                    ThreadInvoke(() =>
                         {
                             ClearDgvSelectedState();
                             ClearSelectionViewItem();
-                        }));
+                        });
                     // When shops exist the waiting form is hidden by BindDgvGridView instead.
                     WaitingFrm.HideFrm();
                 }
@@ -201,10 +201,10 @@ namespace EvmeTor.ClientBoss
         {
             // Lets the UI thread process pending messages before the possibly slow service call
             // that follows.
-            ThreadInvoke(new Action(() =>
+            ThreadInvoke(() =>
             {
                 Application.DoEvents();
-            }));
+            });
             // The image is fetched again when the local cache is missing or older than 5 minutes,
             // or when the shop's own QR data is missing or past its expiry time.
             if (item.QrcBuffer == null || item.QrcExpiredTime < DateTime.Now ||
@@ -213,27 +213,26 @@ namespace EvmeTor.ClientBoss
                   (!string.IsNullOrEmpty(shopItem.QrcExpiredTime) && Convert.ToDateTime(shopItem.QrcExpiredTime) < DateTime.Now))
             {
 
-                string fullPath = _clientSer.GetQrcImage(shopItem.ShopId);
-                if (string.IsNullOrEmpty(fullPath))
+                string qrcBase64 = _clientSer.GetQrcImage(shopItem.ShopId);
+                if (string.IsNullOrEmpty(qrcBase64))
                 {
                     if (isAlert)
                         MsgBox.Warning("尚未生成商户二维码,请稍后重试!", "");
                     return false;
                 }
-                // The service returns the image as Base64 text, not a file path, despite the
-                // variable name.
-                var buffer = Convert.FromBase64String(fullPath);
+                // The service returns the image as Base64 text.
+                var buffer = Convert.FromBase64String(qrcBase64);
                 item.QrcBuffer = buffer;
                 // The cached bytes are reused for 5 minutes before another request is made.
                 item.QrcExpiredTime = DateTime.Now.AddMinutes(5);
                 MemoryStream ms = new MemoryStream(buffer);
                 // The bitmap reads its stream for as long as it lives, so the stream stays open.
                 Bitmap bmp = new Bitmap(ms);
-                ThreadInvoke(new Action(() =>
+                ThreadInvoke(() =>
                    {
                        picQrc.Image = bmp;
                        picQrc.SizeMode = PictureBoxSizeMode.Zoom;
-                   }));
+                   });
             }
 
             else
@@ -242,11 +241,11 @@ namespace EvmeTor.ClientBoss
                 {
                     MemoryStream ms = new MemoryStream(item.QrcBuffer);
                     Bitmap bmp = new Bitmap(ms);
-                    ThreadInvoke(new Action(() =>
+                    ThreadInvoke(() =>
                         {
                             picQrc.Image = bmp;
                             picQrc.SizeMode = PictureBoxSizeMode.Zoom;
-                        }));
+                        });
                 }
 
             }
@@ -298,7 +297,7 @@ namespace EvmeTor.ClientBoss
                 }
                 else
                 {
-                    item.DataBasePort = sqlConnection.DataSource.Substring(portIndex + 1); ;
+                    item.DataBasePort = sqlConnection.DataSource.Substring(portIndex + 1);
                     item.DataSource = sqlConnection.DataSource.Substring(0, portIndex);
                 }
                 _viewProducts.Add(item);
@@ -455,10 +454,10 @@ namespace EvmeTor.ClientBoss
         }
         void RemoveShop(string shopId)
         {
-            var item = _clientSer.RemoveShop(shopId);
-            if (item == null || (int)item.Code != 200)
+            var result = _clientSer.RemoveShop(shopId);
+            if (result == null || result.Code != EvmeTorCode.Success)
             {
-                MsgBox.Warning(item == null ? "移除失败" : item.Message, "");
+                MsgBox.Warning(result == null ? "移除失败" : result.Message, "");
                 return;
             }
             picQrc.Image = SR.noPic;

@@ -59,8 +59,7 @@ namespace EvmeTor.ClientBoss
                 AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
-                var identity = WindowsIdentity.GetCurrent();
-                var principal = new WindowsPrincipal(identity);
+                var principal = new WindowsPrincipal(WindowsIdentity.GetCurrent());
                 // Without administrator rights the program starts itself again elevated and this
                 // copy exits; if the elevation prompt is refused or fails, Main just returns.
                 if (!principal.IsInRole(WindowsBuiltInRole.Administrator))

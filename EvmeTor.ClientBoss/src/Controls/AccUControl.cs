@@ -57,7 +57,7 @@ namespace EvmeTor.ClientBoss.Controls
         int _countdown = 60;
         private string _newMobile = string.Empty;
         private System.ComponentModel.IContainer components = null;
-        #region ColseForm
+        #region CloseForm
 
         /// <summary> Clean up any resources being used. </summary> 
         protected override void Dispose(bool disposing)
@@ -117,7 +117,7 @@ namespace EvmeTor.ClientBoss.Controls
         {
             txtViewAcc.Text = SCM.ClientService.BossContext.Current.Profile.Mobile;
             txtViewAccUname.Text = SCM.ClientService.BossContext.Current.Profile.UName;
-            this.tabAccount.Region = new Region(new RectangleF((float)this.tabAccHome.Left, (float)this.tabAccHome.Top, (float)this.tabAccHome.Width, (float)this.tabAccHome.Height));
+            this.tabAccount.Region = new Region(new RectangleF(this.tabAccHome.Left, this.tabAccHome.Top, this.tabAccHome.Width, this.tabAccHome.Height));
         }
 
         /// <summary> 修改密码的链接按钮. </summary>
@@ -195,7 +195,7 @@ namespace EvmeTor.ClientBoss.Controls
             catch
             {
             }
-            if (result == null || result.Code != 200)
+            if (result == null || result.Code != EvmeTorCode.Success)
                 ThreadInvoke(() => MsgBox.Warning(result == null ? "验证码发送失败,请稍后重试!" : result.Message));
         }
 
@@ -204,7 +204,7 @@ namespace EvmeTor.ClientBoss.Controls
         {
             string newName = txtNewAccName.Text.Trim();
             string newPwd = txtNewPwd.Text.Trim();
-            string cofPwd = txtNewConfirmPwd.Text.Trim();
+            string confirmPwd = txtNewConfirmPwd.Text.Trim();
             string code = txtPwdValidCode.Text.Trim();
 
             if (string.IsNullOrEmpty(newName))
@@ -217,7 +217,7 @@ namespace EvmeTor.ClientBoss.Controls
                 MsgBox.Warning("验证码格式不正确\r请输入6位有效的数字!");
                 return;
             }
-            if (newPwd != cofPwd)
+            if (newPwd != confirmPwd)
             {
                 MsgBox.Warning("两次输入的密码不一致!");
                 return;
@@ -237,7 +237,7 @@ namespace EvmeTor.ClientBoss.Controls
                     Pwd = SCM.ClientService.Encrypt.Md5(newPwd),
                     Name = newName
                 });
-            if (result != null && result.Code == 200)
+            if (result != null && result.Code == EvmeTorCode.Success)
             {
                 MsgBox.Information("更新成功,确认将退出系统，请重新登录!");
                 SCM.ClientService.SqliteContext.Current.DelProfile("Profile");
@@ -275,7 +275,7 @@ namespace EvmeTor.ClientBoss.Controls
                 Pwd = string.Empty,
                 Name = SCM.ClientService.BossContext.Current.Profile.Identity.UName
             });
-            if (result != null && result.Code == 200)
+            if (result != null && result.Code == EvmeTorCode.Success)
             {
                 MsgBox.Information("更新成功,确认将退出系统，请重新登录!");
                 SCM.ClientService.SqliteContext.Current.DelProfile("Profile");

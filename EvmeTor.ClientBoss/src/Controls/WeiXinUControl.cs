@@ -35,7 +35,7 @@ namespace EvmeTor.ClientBoss.Controls
         #endregion
         ILocalClientService _clientSer = ObjectContainerManager.GetCurrentObjectContainer().Get<ILocalClientService>();
         private System.ComponentModel.IContainer components = null;
-        #region ColseForm
+        #region CloseForm
 
         /// <summary> Clean up any resources being used. </summary> 
         protected override void Dispose(bool disposing)
@@ -73,7 +73,7 @@ namespace EvmeTor.ClientBoss.Controls
         /// <summary> 调用失败时显示服务端消息. </summary>
         private bool IsSuccess(EvmeTorResponse result)
         {
-            if (result != null && result.Code == 200) return true;
+            if (result != null && result.Code == EvmeTorCode.Success) return true;
             MsgBox.Warning(result == null ? "操作失败,请重试!" : result.Message);
             return false;
         }

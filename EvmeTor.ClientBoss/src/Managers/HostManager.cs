@@ -98,8 +98,8 @@ namespace EvmeTor.ClientBoss.Managers
 
         private static IWindsorContainer CreateContainer()
         {
-            var w = new WindsorContainer();
-            w.Register(
+            var container = new WindsorContainer();
+            container.Register(
                 Component.For<LocalLoggerInterceptor>().LifestyleTransient(),
                 Component.For<WcfLoggerInterceptor>().LifestyleTransient(),
                 Component.For<ILocalClientService>().ImplementedBy<LocalClientService>().Interceptors<LocalLoggerInterceptor>(),
@@ -117,10 +117,10 @@ namespace EvmeTor.ClientBoss.Managers
             };
             foreach (var service in services)
             {
-                w.Register(Component.For(service.GetInterfaces()).ImplementedBy(service)
+                container.Register(Component.For(service.GetInterfaces()).ImplementedBy(service)
                     .Interceptors<WcfLoggerInterceptor>().LifestyleTransient());
             }
-            return w;
+            return container;
         }
     }
 }
