@@ -259,7 +259,7 @@ namespace EvmeTor.ClientBoss
         void BindDgvGridView(IList<ViewShopItem> items)
         {
             WaitingFrm.HideFrm();
-            _viewProducts.Clear();
+            _viewProducts = new List<ProductViewItem>();
             productDgv.AutoGenerateColumns = false;
             int index = 1;
             var products = Product.GetProducts();

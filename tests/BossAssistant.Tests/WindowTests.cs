@@ -123,5 +123,26 @@ namespace BossAssistant.Tests
                 Assert.Equal(0, _boxes);
             }
         }
+
+        [Fact]
+        public void ShopList_BoundShorterWithALowerRowSelected_KeepsACurrentRow()
+        {
+            using (var frm = Window())
+            {
+                var grid = (DataGridView)Field(frm, "productDgv");
+                var shops = new List<ViewShopItem>
+                {
+                    new ViewShopItem { ShopId = "s1", ShopName = "Shop1", ProductCode = "okdhv15", Connection = SqlServerStub.ConnectionString("okdhv15") },
+                    new ViewShopItem { ShopId = "s2", ShopName = "Shop2", ProductCode = "okjdv17", Connection = SqlServerStub.ConnectionString("okjdv17") }
+                };
+                Call(frm, "BindDgvGridView", shops);
+                grid.CurrentCell = grid.Rows[1].Cells[0];
+
+                Call(frm, "BindDgvGridView", shops.Take(1).ToList());
+
+                Assert.Equal(1, grid.Rows.Count);
+                Assert.Equal(0, grid.CurrentRow.Index);
+            }
+        }
     }
 }
